@@ -1,0 +1,31 @@
+namespace HomeAlarm.Utils
+{
+    using Microsoft.Win32;
+
+    internal class SettingsManager
+    {
+        /// <summary>
+        /// Read from HKCU; a missing key or value falls back to "pt-BR".
+        /// </summary>
+        public static string Language
+        {
+            get
+            {
+                RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Home Alarm ZALLELOR");
+                if (key == null)
+                {
+                    return "pt-BR";
+                }
+                object obj2 = key.GetValue("Language");
+                return ((obj2 != null) ? obj2.ToString() : "pt-BR");
+            }
+            set
+            {
+                RegistryKey key = null;
+                // CreateSubKey opens the key, or creates it when absent, so the first save works.
+                key = Registry.CurrentUser.CreateSubKey(@"Software\Home Alarm ZALLELOR");
+                key.SetValue("Language", value);
+            }
+        }
+    }
+}
