@@ -6,12 +6,10 @@ namespace HomeAlarm.Files
     using System.IO;
     using HomeAlarm.Data.Elements;
     using HomeAlarm.Data.Managers;
-    using HomeAlarm.Data.Parameters;
     using HomeAlarm.Data.Templates;
     using HomeAlarm.Protocol.Messages;
     using HomeAlarm.Utils;
     using HomeAlarm.Properties;
-    using HomeAlarm.Data.Templates.Panel;
 
     class CryptographLocalFiles
     {

@@ -257,10 +257,10 @@ namespace HomeAlarm.UI {
 							bEvent.EventDateTime.ToString(),
 							bEvent.EventQualifier.ToString(),
 							bEvent.EventCode.ToString(),
-							Events.GetLabel((byte)(bEvent.EventID + 1)),
+							Data.Managers.Events.GetLabel((byte)(bEvent.EventID + 1)),
 							bEvent.ZoneOrUserNumber == 0 ?
 									bEvent.ZoneOrUserNumber.ToString() :
-									(Events.GetDataType((byte)(bEvent.EventID + 1)) == Events.ContactIDDataType.User ?
+									(Data.Managers.Events.GetDataType((byte)(bEvent.EventID + 1)) == Data.Managers.Events.ContactIDDataType.User ?
 											Strings.ExportEventsBufferUser + " " :
 											Strings.ExportEventsBufferZone + " ") + bEvent.ZoneOrUserNumber.ToString(),
 							bEvent.PartitionNumber.ToString());

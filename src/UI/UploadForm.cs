@@ -4,6 +4,7 @@ namespace HomeAlarm.UI
     using HomeAlarm.Protocol;
     using HomeAlarm.Protocol.Error;
     using HomeAlarm.Protocol.Messages;
+    using Message = HomeAlarm.Protocol.Messages.Message;
     using HomeAlarm.Properties;
     using HomeAlarm.Utils;
     using System;

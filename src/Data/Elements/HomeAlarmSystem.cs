@@ -5,7 +5,6 @@ using HomeAlarm.Data.Managers;
 
 using System.Xml;
 using System.Windows.Forms;
-using HomeAlarm.Commands;
 
 namespace HomeAlarm.Data.Elements
 {

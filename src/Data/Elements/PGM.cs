@@ -5,10 +5,9 @@ using HomeAlarm.Data.Elements.Components;
 using System.Windows.Forms;
 
 using HomeAlarm.DataTypes;
-using HomeAlarm.Protocol.Helper;
-using HomeAlarm.ComponentModel;
 using System.Xml;
 using HomeAlarm.Protocol.Messages;
+using Message = HomeAlarm.Protocol.Messages.Message;
 
 using HomeAlarm.Exceptions;
 using HomeAlarm.Properties;

@@ -5,10 +5,9 @@ using HomeAlarm.Data.Elements.Components;
 using System.Windows.Forms;
 
 using HomeAlarm.DataTypes;
-using HomeAlarm.Protocol.Helper;
-using HomeAlarm.ComponentModel;
 using System.Xml;
 using HomeAlarm.Protocol.Messages;
+using Message = HomeAlarm.Protocol.Messages.Message;
 
 namespace HomeAlarm.Data.Elements
 {

@@ -4,7 +4,6 @@ using HomeAlarm.Data.Elements;
 using HomeAlarm.UI.Controls;
 using HomeAlarm.Protocol.Messages;
 using System.Xml;
-using HomeAlarm.UI.Values;
 using HomeAlarm.Utils;
 using HomeAlarm.Data.Elements.Components;
 
@@ -183,7 +182,7 @@ namespace HomeAlarm.Data.Managers
             }
             else
             {
-                if (msg.Parameter == (byte)KEYPAD.KEYBOARD_ID)
+                if (msg.Parameter == (byte)Keyboard.ParamIndex.KeyboardID)
                 {
                     if (msg.ParameterValue.Count == 3)
                     {

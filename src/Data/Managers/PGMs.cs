@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using HomeAlarm.Data.Elements;
 using HomeAlarm.UI.Controls;
 using HomeAlarm.Protocol.Messages;
-using HomeAlarm.UI.Values;
 using System.Xml;
 using HomeAlarm.Utils;
 
@@ -162,7 +161,7 @@ namespace HomeAlarm.Data.Managers
             }
             else
             {
-                if (msg.Parameter == (byte)OUTPUT.OUTPUT_TYPE)
+                if (msg.Parameter == (byte)PGM.ParamIndex.OutputType)
                 {
                     if (msg.ParameterValue.Count == 1)
                     {

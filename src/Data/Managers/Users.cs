@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using HomeAlarm.Data.Elements;
 using HomeAlarm.UI.Controls;
 using HomeAlarm.Protocol.Messages;
-using HomeAlarm.UI.Values;
 using System.Xml;
 using HomeAlarm.Utils;
 using HomeAlarm.Data.Elements.Components;
@@ -233,7 +232,7 @@ namespace HomeAlarm.Data.Managers
             }
             else
             {
-                if (msg.Parameter == (byte)USER.USER_PASSWORD)
+                if (msg.Parameter == (byte)User.ParamIndex.Password)
                 {
                     // Two bytes hold four digits and three bytes hold six. A 0xFF byte in the
                     // first PasswordLength/2 bytes means the slot is empty.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using HomeAlarm.Data.Elements;
 using HomeAlarm.UI.Controls;
 using HomeAlarm.Protocol.Messages;
-using HomeAlarm.UI.Values;
 using System.Xml;
 using HomeAlarm.Utils;
 using HomeAlarm.Data.Elements.Components;
@@ -298,7 +297,7 @@ namespace HomeAlarm.Data.Managers
             {
                 // An unknown register adds a zone only when a one-byte non-zero definition
                 // arrives.
-                if (msg.Parameter == (byte)ZONE.ZONE_DEFINITION)
+                if (msg.Parameter == (byte)Zone.ParamIndex.Definition)
                 {
                     if (msg.ParameterValue.Count == 1)
                     {

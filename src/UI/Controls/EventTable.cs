@@ -146,7 +146,7 @@ namespace HomeAlarm.UI.Controls
             {
                 lblName = AddLabel(string.Format("tbEventName{0}", e.ID), column, row);
             }
-            lblName.Text = Events.GetLabel(e.ID);
+            lblName.Text = Data.Managers.Events.GetLabel(e.ID);
 
             ResumeLayout();
         }

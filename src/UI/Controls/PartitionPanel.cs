@@ -9,7 +9,7 @@ namespace HomeAlarm.UI.Controls
 {
     public partial class PartitionPanel : UserControl
     {
-        public Partition currentPartition;
+        public Data.Elements.Partition currentPartition;
 
         public PartitionPanel()
         {
@@ -31,7 +31,7 @@ namespace HomeAlarm.UI.Controls
             panelFill.Enabled = cbEnable.Checked;
         }
 
-        public void LoadPartition(Partition partition)
+        public void LoadPartition(Data.Elements.Partition partition)
         {
             currentPartition = partition;
 
@@ -71,7 +71,7 @@ namespace HomeAlarm.UI.Controls
             }
         }
 
-        public void SetPartition(Partition part)
+        public void SetPartition(Data.Elements.Partition part)
         {
             // The panel is refreshed directly after Update rather than relying on the change
             // event.

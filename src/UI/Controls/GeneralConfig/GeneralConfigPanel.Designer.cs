@@ -54,7 +54,7 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
             this.timerDateTime = new System.Windows.Forms.Timer(this.components);
             this.tbWirelessKeepAliveTime = new HomeAlarm.UI.Controls.Base.CMaskedTextBox();
             this.tbPeriodicTestEventTime = new HomeAlarm.UI.Controls.Base.CMaskedTextBox();
-            this.mctPanicType = new HomeAlarm.UI.Controls.GeneralConfig.MultipleCheckboxTable();
+            this.mctPanicType = new HomeAlarm.UI.Controls.MultipleCheckboxTable();
             this.tbSubscriberID = new HomeAlarm.UI.Controls.Base.CMaskedTextBox();
             this.tbPhoneContato5 = new HomeAlarm.UI.Controls.Base.CPhoneTextBox();
             this.tbPhoneContato4 = new HomeAlarm.UI.Controls.Base.CPhoneTextBox();

@@ -3,9 +3,6 @@ namespace HomeAlarm.UI.Controls.Summary
     using System.Windows.Forms;
 
     using HomeAlarm.Data.Elements;
-    using HomeAlarm.Data.Interpreters;
-    using HomeAlarm.Data.Treatment;
-    using HomeAlarm.UI.Controls.UI;
 
     /// <summary>
     /// Show a resume about client.
@@ -41,6 +38,7 @@ namespace HomeAlarm.UI.Controls.Summary
             this.clientPanel.LoadClient(this.ActiveClient, true);
             this.userTable.LoadElements(this.ActiveClient.Users);
             this.zoneTable.LoadElements(this.ActiveClient.Zones);
+            this.pgmTable.SetMinMaxZones(this.ActiveClient.Zones.MinZone, this.ActiveClient.Zones.MaxZone);
             this.pgmTable.LoadElements(this.ActiveClient.PGMs);
             this.partitionPanel1.LoadPartition(this.ActiveClient.Partition1);
             this.partitionPanel2.LoadPartition(this.ActiveClient.Partition2);

@@ -109,7 +109,7 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
             this.lblName = new System.Windows.Forms.Label();
             this.tbName = new System.Windows.Forms.TextBox();
             this.ibPartitionSave = new HomeAlarm.UI.Controls.Base.ImageButton();
-            this.partitionPanel = new HomeAlarm.UI.Controls.Templates.Partition.PartitionPanel();
+            this.partitionPanel = new HomeAlarm.UI.Controls.PartitionPanel();
             this.SuspendLayout();
             // lblName
             this.lblName.AutoSize = true;
