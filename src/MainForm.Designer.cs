@@ -276,7 +276,6 @@ namespace HomeAlarm
             this.tsmiHelp.Name = "tsmiHelp";
             this.tsmiHelp.Size = new System.Drawing.Size(50, 20);
             this.tsmiHelp.Text = "&Ajuda";
-            this.tsmiHelp.Visible = false;
             this.tsmiHelp.Click += new System.EventHandler(this.tsmiHelp_Click);
             // 
             // tsmiManual
