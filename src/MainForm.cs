@@ -371,6 +371,7 @@ namespace HomeAlarm
             userTable.Unload();
             zoneTable.Unload();
             keyboardTable.Unload();
+            eventTable.Unload();
             summaryPanel.Unload();
         }
 
