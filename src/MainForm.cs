@@ -174,6 +174,8 @@ namespace HomeAlarm
             ActiveClient.Users.SetPasswordLength(ActiveClient.GeneralConfig.PasswordLength.Value);
 
             userTable.LoadElements(ActiveClient.Users);
+            // The zone ranges are static: the client's own model sets them before its zones load.
+            ActiveClient.Zones.SetVersion(ActiveClient.Version);
             zoneTable.LoadElements(ActiveClient.Zones);
             // The PGM table needs the zone range before its elements load, so that zone-related
             // values in each PGM row are bounded by MinZone..MaxZone.
