@@ -105,6 +105,7 @@ namespace HomeAlarm.UI.Controls
             if (zone.ID == ushort.MaxValue)
                 return false;
 
+            zone.IsKeyboard = keyboard;
             this.AddElement(zone);
             return true;
         } // AddZone
