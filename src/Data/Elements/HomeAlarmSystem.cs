@@ -142,6 +142,9 @@ namespace HomeAlarm.Data.Elements
                         {
                             if (reader.Name == "Users")
                             {
+                                // The general configuration is saved first, so its password
+                                // length is known before the users load.
+                                this.users.PasswordLength = this.generalConfig.PasswordLength.Value;
 
                                 reader = this.users.Load(reader);
 
