@@ -1,0 +1,68 @@
+using System.Linq;
+using HomeAlarm.Data.Elements;
+using HomeAlarm.Data.Managers;
+using HomeAlarm.Utils;
+using Xunit;
+
+namespace HomeAlarm.Tests
+{
+    public class ClientTests
+    {
+        [Fact]
+        public void ClientSurvivesSaveAndLoad()
+        {
+            TestSupport.UseFreshDataFolder();
+            var client = new Client(7);
+            client.Name = "Ana";
+            var user = new User(5, 4);
+            user.Password.FromString("1357");
+            client.Users.AddElement(user);
+            var zone = new Zone(2);
+            zone.Definition.Value = 3;
+            client.Zones.AddElement(zone);
+            client.Zones.AddElement(new Zone(22));
+            var pgm = new PGM(1);
+            pgm.OutputType.Value = 2;
+            client.PGMs.AddElement(pgm);
+            var keypad = new Keyboard(1);
+            keypad.KID.FromString("123456789");
+            client.Keyboards.AddElement(keypad);
+            client.Partition1.ExitDelayTime.Value = 45;
+            client.Partition2.ExitDelayTime.Value = 60;
+            client.GeneralConfig.BellCutOffTime.Value = 9;
+            var ev = (Event)client.Events.Elements[0];
+            ev.ContactIDCode.Value = 0x999;
+            client.Save();
+
+            var back = new Client(client.clientFilePath, false);
+
+            Assert.Equal("Ana", back.Name);
+            Assert.Equal("1357", ((User)back.Users.GetElementByIndex(5)).Password.ToString());
+            Assert.Equal(3, ((Zone)back.Zones.GetElementByIndex(2)).Definition.Value);
+            Assert.True(((Zone)back.Zones.GetElementByIndex(22)).IsWireless);
+            Assert.Equal(2, ((PGM)back.PGMs.GetElementByIndex(1)).OutputType.Value);
+            Assert.Equal("123456789", ((Keyboard)back.Keyboards.GetElementByIndex(1)).KID.ToString());
+            Assert.Equal(45, back.Partition1.ExitDelayTime.Value);
+            Assert.Equal(60, back.Partition2.ExitDelayTime.Value);
+            Assert.Equal(9, back.GeneralConfig.BellCutOffTime.Value);
+            Assert.Equal(0x999, ((Event)back.Events.GetElementByIndex(ev.ID)).ContactIDCode.Value);
+        }
+
+        [Fact]
+        public void SixDigitUserCodeSurvivesReopeningFromTheClientList()
+        {
+            TestSupport.UseFreshDataFolder();
+            var client = new Client(1);
+            client.GeneralConfig.PasswordLength.Value = 6;
+            client.Users.SetPasswordLength(6);
+            var user = new User(5, 6);
+            user.Password.FromString("246813");
+            client.Users.AddElement(user);
+            client.Save();
+
+            var reopened = (Client)new Clients().Elements.Single();
+
+            Assert.Equal("246813", ((User)reopened.Users.GetElementByIndex(5)).Password.ToString());
+        }
+    }
+}

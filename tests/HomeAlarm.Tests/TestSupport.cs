@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using HomeAlarm.Utils;
+using Xunit;
+
+// The program keeps its folders and zone ranges in static fields, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace HomeAlarm.Tests
+{
+    /// <summary>
+    /// Test plumbing: the program's data folders in a fresh temporary folder, message boxes
+    /// answered while an action runs, and private members reached by name.
+    /// </summary>
+    static class TestSupport
+    {
+        public static string UseFreshDataFolder()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "homealarm-tests", Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(root + "clients/");
+            Constants.configPath = root;
+            Constants.usersPath = root;
+            Constants.clientsPath = root + "clients/";
+            return root;
+        }
+
+        /// <summary>
+        /// Runs the action on this thread; every message box it opens is answered and its text kept.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        {
+            var texts = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                    {
+                        if (f.GetType().DeclaringType == typeof(MessageBox))
+                        {
+                            texts.Add((string)Field(f, "msgbox_text"));
+                            f.DialogResult = answer;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms)
+                yield return f;
+        }
+
+        public static object Field(object target, string name)
+        {
+            return Member(target.GetType(), name, t => t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return Member(target.GetType(), name, t => t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)).Invoke(target, args);
+        }
+
+        static T Member<T>(Type type, string name, Func<Type, T> find) where T : class
+        {
+            for (Type t = type; t != null; t = t.BaseType)
+            {
+                T m = find(t);
+                if (m != null)
+                    return m;
+            }
+            throw new MissingMemberException(type.Name, name);
+        }
+    }
+}
