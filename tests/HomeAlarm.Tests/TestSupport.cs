@@ -33,23 +33,43 @@ namespace HomeAlarm.Tests
         public static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
         {
             var texts = new List<string>();
+            WhileOpen(action, f =>
+            {
+                if (f.GetType().DeclaringType == typeof(MessageBox))
+                {
+                    texts.Add((string)Field(f, "msgbox_text"));
+                    f.DialogResult = answer;
+                }
+            });
+            return texts;
+        }
+
+        /// <summary>
+        /// Runs the action on this thread and hands every form that is open meanwhile, modal ones
+        /// included, to the answer.
+        /// </summary>
+        public static void WhileOpen(Action action, Action<Form> answer)
+        {
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += delegate
                 {
                     foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
-                    {
-                        if (f.GetType().DeclaringType == typeof(MessageBox))
-                        {
-                            texts.Add((string)Field(f, "msgbox_text"));
-                            f.DialogResult = answer;
-                        }
-                    }
+                        answer(f);
                 };
                 timer.Start();
                 action();
             }
-            return texts;
+        }
+
+        /// <summary>
+        /// The main window as Program starts it, shown, with the first-start message answered.
+        /// </summary>
+        public static MainForm ShowMainForm()
+        {
+            MainForm form = null;
+            AnswerMessageBoxes(() => { form = new MainForm(); form.Show(); });
+            return form;
         }
 
         static IEnumerable<Form> Cast(this FormCollection forms)
