@@ -30,6 +30,9 @@ namespace HomeAlarm
             InitializeComponent();
 
             protocolMgr = new ProtocolManager();
+            // Older plain client files are converted before the client list reads the folder.
+            if (Directory.Exists(Files.CryptographLocalFiles.oldClientsPath))
+                Files.CryptographLocalFiles.CryptographAndMove();
             clientTable.Create();
             clientTable.OpenClient += new UI.Controls.ClientTable.OpenClientDelegate(OpenClient);
             // Password length changes in the general config are forwarded to the user table so its
