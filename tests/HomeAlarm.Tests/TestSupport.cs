@@ -24,6 +24,7 @@ namespace HomeAlarm.Tests
             Constants.configPath = root;
             Constants.usersPath = root;
             Constants.clientsPath = root + "clients/";
+            Files.CryptographLocalFiles.oldClientsPath = root + "old/";
             return root;
         }
 
