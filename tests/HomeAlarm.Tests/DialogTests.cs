@@ -57,6 +57,7 @@ namespace HomeAlarm.Tests
                     }
                 });
                 ((CheckBox)Field(users, "cbEnabled")).Checked = false;
+                Call(users, "btnOK_Click", null, EventArgs.Empty);
             }
             ushort id = mgr.CheckUserPass("joana", "s3nha").ID;
 

@@ -30,6 +30,10 @@ namespace HomeAlarm.UI.Controls.AccessControl
 
 		private CheckBox cbEnabled;
 
+		private Panel panelBottom;
+
+		private Button btnOK;
+
 		private Panel panelMiddle;
 
 		private UserTable userTable;
@@ -49,15 +53,19 @@ namespace HomeAlarm.UI.Controls.AccessControl
 			this.btnAdd.Text = Strings.CreateUser;
 			this.cbEnabled.Text = Strings.Enabled;
 			this.cbEnabled.Checked = this.mgr.Enabled;
-			this.cbEnabled.CheckedChanged += new EventHandler(this.cbEnabled_CheckedChanged);
+			this.btnOK.Text = Strings.OK;
 			this.userTable.SetClients(this.clMgr);
 			this.userTable.LoadElements(this.mgr);
 		}
 
-		private void cbEnabled_CheckedChanged(object sender, EventArgs e)
+		/// <summary>
+		/// The OK button keeps the login setting, saves the users and closes the list.
+		/// </summary>
+		private void btnOK_Click(object sender, EventArgs e)
 		{
 			this.mgr.Enabled = this.cbEnabled.Checked;
 			this.mgr.Save();
+			base.DialogResult = DialogResult.OK;
 		}
 
 		private void btnAdd_Click(object sender, EventArgs e)
@@ -93,6 +101,8 @@ namespace HomeAlarm.UI.Controls.AccessControl
             this.lblText = new System.Windows.Forms.Label();
             this.btnAdd = new System.Windows.Forms.Button();
             this.cbEnabled = new System.Windows.Forms.CheckBox();
+            this.panelBottom = new System.Windows.Forms.Panel();
+            this.btnOK = new System.Windows.Forms.Button();
             this.panelMiddle = new System.Windows.Forms.Panel();
             this.userTable = new HomeAlarm.UI.Controls.AccessControl.UserTable();
             this.tlpLayout.SuspendLayout();
@@ -104,7 +114,7 @@ namespace HomeAlarm.UI.Controls.AccessControl
             this.tlpLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tlpLayout.Controls.Add(this.panelHeader, 0, 0);
             this.tlpLayout.Controls.Add(this.panelMiddle, 0, 1);
-            this.tlpLayout.Controls.Add(this.cbEnabled, 0, 2);
+            this.tlpLayout.Controls.Add(this.panelBottom, 0, 2);
             this.tlpLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tlpLayout.Location = new System.Drawing.Point(0, 0);
             this.tlpLayout.Name = "tlpLayout";
@@ -133,8 +143,22 @@ namespace HomeAlarm.UI.Controls.AccessControl
             this.btnAdd.TabIndex = 1;
             this.btnAdd.UseVisualStyleBackColor = true;
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            // panelBottom
+            this.panelBottom.Controls.Add(this.cbEnabled);
+            this.panelBottom.Controls.Add(this.btnOK);
+            this.panelBottom.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelBottom.Name = "panelBottom";
+            this.panelBottom.TabIndex = 3;
+            // btnOK
+            this.btnOK.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(75, 34);
+            this.btnOK.TabIndex = 5;
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // cbEnabled
             this.cbEnabled.AutoSize = true;
+            this.cbEnabled.Dock = System.Windows.Forms.DockStyle.Left;
             this.cbEnabled.Name = "cbEnabled";
             this.cbEnabled.TabIndex = 3;
             this.cbEnabled.UseVisualStyleBackColor = true;
