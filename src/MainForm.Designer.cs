@@ -215,7 +215,6 @@ namespace HomeAlarm
             this.englishToolStripMenuItem.Name = "englishToolStripMenuItem";
             this.englishToolStripMenuItem.Size = new System.Drawing.Size(128, 22);
             this.englishToolStripMenuItem.Text = "English";
-            this.englishToolStripMenuItem.Visible = false;
             this.englishToolStripMenuItem.Click += new System.EventHandler(this.englishToolStripMenuItem_Click);
             // 
             // españolToolStripMenuItem
