@@ -13,9 +13,9 @@ namespace HomeAlarm
     /// </summary>
     public class ConnectionForm : Form
     {
-        public string SerialPort = "";
-        public int PSL = 4;
-        public string Password = "";
+        public string SerialPort { get; private set; }
+        public int PSL { get; private set; }
+        public string Password { get; private set; }
 
         private Label lblPort;
         private ComboBox cbPort;
