@@ -267,7 +267,7 @@ namespace HomeAlarm.Utils
             if (!File.Exists(hashesFile))
                 return;
             string text = File.ReadAllText(hashesFile);
-            string[] fileStrs = text.Split(Environment.NewLine.ToCharArray());
+            string[] fileStrs = text.Split("\r\n".ToCharArray());
             if (fileStrs.Length == 0)
                 return;
             curVer = AssemblyName.GetAssemblyName(Application.ExecutablePath).Version;
