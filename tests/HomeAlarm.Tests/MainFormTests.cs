@@ -16,18 +16,6 @@ namespace HomeAlarm.Tests
             return ((TabControl)Field(form, tabs)).SelectedTab;
         }
 
-        /// <summary>
-        /// Adds the client as btnAdd_Click does with NewClientForm's result, then presses its view
-        /// button in the client list.
-        /// </summary>
-        static void AddAndOpen(MainForm form, Client client)
-        {
-            var table = (ClientTable)Field(form, "clientTable");
-            Call(table, "AddClient", client);
-            Control view = table.GetControlFromPosition(7, table.FindRowFromID(client.ID));
-            Call(table, "Open", view, EventArgs.Empty);
-        }
-
         static ZoneTable Zones(MainForm form)
         {
             return (ZoneTable)Field(form, "zoneTable");

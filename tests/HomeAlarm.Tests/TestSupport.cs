@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using HomeAlarm.Data.Elements;
+using HomeAlarm.UI.Controls;
 using HomeAlarm.Utils;
 using Xunit;
 
@@ -71,6 +73,36 @@ namespace HomeAlarm.Tests
             MainForm form = null;
             AnswerMessageBoxes(() => { form = new MainForm(); form.Show(); });
             return form;
+        }
+
+        /// <summary>
+        /// Adds the client as btnAdd_Click does with NewClientForm's result, then presses its view
+        /// button in the client list.
+        /// </summary>
+        public static void AddAndOpen(MainForm form, Client client)
+        {
+            var table = (ClientTable)Field(form, "clientTable");
+            Call(table, "AddClient", client);
+            Control view = table.GetControlFromPosition(7, table.FindRowFromID(client.ID));
+            Call(table, "Open", view, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The control in the given column of the row that shows the element with this ID.
+        /// </summary>
+        public static Control Cell(CTableLayout table, int column, int id)
+        {
+            return table.GetControlFromPosition(column, table.FindRowFromID(id));
+        }
+
+        /// <summary>
+        /// Types the exit delay into a partition panel and leaves the box; a refusal fails the test.
+        /// </summary>
+        public static void LeaveExitDelay(PartitionPanel panel, string seconds)
+        {
+            var exitDelay = (TextBox)Field(panel, "tbExitDelayTime");
+            exitDelay.Text = seconds;
+            Assert.Empty(AnswerMessageBoxes(() => Call(panel, "tbExitDelayTime_Leave", exitDelay, EventArgs.Empty)));
         }
 
         static IEnumerable<Form> Cast(this FormCollection forms)
