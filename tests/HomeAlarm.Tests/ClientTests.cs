@@ -1,6 +1,11 @@
+using System;
+using System.ComponentModel;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using HomeAlarm.Data.Elements;
 using HomeAlarm.Data.Managers;
+using HomeAlarm.UI.Controls;
 using HomeAlarm.Utils;
 using Xunit;
 
@@ -63,6 +68,30 @@ namespace HomeAlarm.Tests
             var reopened = (Client)new Clients().Elements.Single();
 
             Assert.Equal("246813", ((User)reopened.Users.GetElementByIndex(5)).Password.ToString());
+        }
+
+        [Fact]
+        public void ExportedClientIsImportedAsANewClient()
+        {
+            string root = TestSupport.UseFreshDataFolder();
+            MainForm form = TestSupport.ShowMainForm();
+            var client = new Client(1) { Name = "Ana" };
+            TestSupport.AddAndOpen(form, client);
+            // Held by the open client but not yet saved, as after a partition edit.
+            client.Partition1.ExitDelayTime.Value = 45;
+
+            string file = Path.Combine(root, "ana.pst");
+            ((SaveFileDialog)TestSupport.Field(form, "saveFileDialog")).FileName = file;
+            TestSupport.Call(form, "saveFileDialog_FileOk", null, new CancelEventArgs());
+            TestSupport.Call(form, "ibHome_Click", null, EventArgs.Empty);
+            ((OpenFileDialog)TestSupport.Field(form, "openFileDialog")).FileName = file;
+            TestSupport.Call(form, "openFileDialog_FileOk", null, new CancelEventArgs());
+
+            var imported = (Client)((ClientTable)TestSupport.Field(form, "clientTable")).Manager.GetElementByIndex(2);
+            Assert.Equal("Ana", imported.Name);
+            Assert.Equal(45, imported.Partition1.ExitDelayTime.Value);
+            Assert.Equal(2, new Clients().Elements.Count);
+            form.Close();
         }
     }
 }
