@@ -126,9 +126,7 @@ namespace HomeAlarm.Tests
 
             var panel = (GeneralConfigPanel)Field(form, "generalConfigPanel");
             var length = (ComboBox)Field(panel, "cbCodeLength");
-            length.SelectedItem = Strings.SixDigits;
-            // Mono's ComboBox raises no TextChanged for a new selection, so the handler is called.
-            var asked = AnswerMessageBoxes(() => Call(panel, "cbCodeLength_TextChanged", length, EventArgs.Empty), DialogResult.Yes);
+            var asked = AnswerMessageBoxes(() => length.SelectedItem = Strings.SixDigits, DialogResult.Yes);
 
             Assert.Single(asked);
             Assert.Equal(6, client.GeneralConfig.PasswordLength.Value);

@@ -91,7 +91,9 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
             // Selecting the item before the handler is attached keeps this initial selection from
             // raising the confirmation dialog.
             this.cbCodeLength.SelectedItem = this.currentConfig.PasswordLength.ToString();
-            this.cbCodeLength.TextChanged += this.cbCodeLength_TextChanged;
+            // SelectedIndexChanged, not TextChanged: Mono raises no TextChanged for a new selection
+            // in a drop-down list.
+            this.cbCodeLength.SelectedIndexChanged += this.cbCodeLength_TextChanged;
 
             this.ConfigSave += this.currentConfig.Update;
 
@@ -193,7 +195,7 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
                     else
                     {
                         this.currentConfig.PasswordLength.Value = previousValue;
-                        // Reselecting fires TextChanged again, but the value now equals the
+                        // Reselecting fires this handler again, but the value now equals the
                         // restored one, so no second prompt appears.
                         this.cbCodeLength.SelectedItem = this.currentConfig.PasswordLength.ToString();
                     }
