@@ -157,6 +157,15 @@ namespace HomeAlarm.Protocol
             this.SendMsgTimer = new Timer();
             this.SendMsgTimer.Tick += new EventHandler(this.SendMsgTimer_Tick);
             this.SendMsgTimer.Interval = this.SLOW_INTERVAL;
+            // Mono never raises SerialPort.DataReceived, so there the port is polled on this
+            // thread and the handler runs on it instead of on a SerialPort thread.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                Timer pollTimer = new Timer();
+                pollTimer.Interval = 20;
+                pollTimer.Tick += delegate { if (this.serialPort != null) this.DataReceivedHandler(this.serialPort, null); };
+                pollTimer.Start();
+            }
         }
 
         //Loggings
