@@ -425,7 +425,7 @@ namespace HomeAlarm.Protocol
             if (this.serialPort.IsOpen)
                 n = this.serialPort.BytesToRead;
 
-            while (n > 0)
+            while (n > 0 && this.serialPort.IsOpen)
             {
                 Byte[] buf = new Byte[n];
                 Array.Clear(buf, 0, n);
