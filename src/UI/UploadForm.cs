@@ -50,8 +50,8 @@ namespace HomeAlarm.UI
         }
 
         /// <summary>
-        /// Handlers are attached here and detached in Dispose(); the manager may outlive the form,
-        /// so both lists must stay in step.
+        /// Handlers are attached here and detached in Dispose(bool); the manager may outlive the
+        /// form, so both lists must stay in step.
         /// </summary>
         public UploadForm(ProtocolManager mgr, string titleLabel, Client cl, byte psl, string central)
             : this()
@@ -76,24 +76,6 @@ namespace HomeAlarm.UI
             {
                 this.pin = (ProductIdentificationNumber) Enum.Parse(typeof(ProductIdentificationNumber), central);
             }
-        }
-
-        /// <summary>
-        /// Hides Form.Dispose() rather than overriding it, so the handlers are detached only when
-        /// called through an UploadForm reference.
-        /// </summary>
-        public void Dispose()
-        {
-            this.protocolMgr.CountUpdated -= new ProtocolManager.CountUpdatedDelegate(this.prMgr_CountUpdated);
-            this.protocolMgr.ParameterError -= new ProtocolManager.ParameterErrorDelegate(this.prMgr_ParameterError);
-            this.protocolMgr.TooManyAttempts -= new ProtocolManager.StringDelegate(this.protocolMgr_TooManyAttempts);
-            this.protocolMgr.ExceptionMessage -= new ProtocolManager.StringDelegate(this.protocolMgr_ExceptionMessage);
-            this.protocolMgr.ConfigCommandDone -= new ProtocolManager.ConfigCommandDelegate(this.prMgr_ConfigCmdDone);
-            this.protocolMgr.ConfigCommandError -= new ProtocolManager.ConfigCommandDelegate(this.prMgr_ConfigCmdError);
-            this.protocolMgr.TestCommandDone -= new ProtocolManager.TestCommandDelegate(this.prMgr_TestCmdDone);
-            this.protocolMgr.TestCommandError -= new ProtocolManager.TestCommandDelegate(this.prMgr_TestCmdError);
-            this.protocolMgr.RemoteProgrammingEvent -= new ProtocolManager.RemoteProgrammingDelegate(this.prMgr_RemoteProgramming);
-            base.Dispose();
         }
 
         private void ProgressForm_Load(object sender, EventArgs e)
@@ -355,6 +337,18 @@ namespace HomeAlarm.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this.protocolMgr.CountUpdated -= new ProtocolManager.CountUpdatedDelegate(this.prMgr_CountUpdated);
+                this.protocolMgr.ParameterError -= new ProtocolManager.ParameterErrorDelegate(this.prMgr_ParameterError);
+                this.protocolMgr.TooManyAttempts -= new ProtocolManager.StringDelegate(this.protocolMgr_TooManyAttempts);
+                this.protocolMgr.ExceptionMessage -= new ProtocolManager.StringDelegate(this.protocolMgr_ExceptionMessage);
+                this.protocolMgr.ConfigCommandDone -= new ProtocolManager.ConfigCommandDelegate(this.prMgr_ConfigCmdDone);
+                this.protocolMgr.ConfigCommandError -= new ProtocolManager.ConfigCommandDelegate(this.prMgr_ConfigCmdError);
+                this.protocolMgr.TestCommandDone -= new ProtocolManager.TestCommandDelegate(this.prMgr_TestCmdDone);
+                this.protocolMgr.TestCommandError -= new ProtocolManager.TestCommandDelegate(this.prMgr_TestCmdError);
+                this.protocolMgr.RemoteProgrammingEvent -= new ProtocolManager.RemoteProgrammingDelegate(this.prMgr_RemoteProgramming);
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
