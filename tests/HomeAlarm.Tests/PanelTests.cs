@@ -10,7 +10,6 @@ using HomeAlarm.Data.Elements;
 using HomeAlarm.Properties;
 using HomeAlarm.Protocol.Messages;
 using HomeAlarm.UI;
-using HomeAlarm.Utils;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
 
@@ -22,7 +21,7 @@ namespace HomeAlarm.Tests
     /// </summary>
     public class PanelTests : IDisposable
     {
-        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + "/";
+        string dir = TestSupport.UseFreshDataFolder();
         Process panel;
         List<string> panelOutput = new List<string>();
         List<string> messages = new List<string>();
@@ -31,13 +30,6 @@ namespace HomeAlarm.Tests
         Action<Form> step = f => { };
         MainForm main;
         Timer driver = new Timer { Interval = 100 };
-
-        public PanelTests()
-        {
-            Directory.CreateDirectory(dir);
-            Constants.clientsPath = dir + "clients/";
-            Constants.configPath = Constants.usersPath = dir;
-        }
 
         public void Dispose()
         {
