@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using HomeAlarm.Data.Elements;
@@ -63,7 +62,7 @@ namespace HomeAlarm.Tests
                     }
                     else if (f.GetType().Name == "MessageBoxForm")
                     {
-                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        messages.Add((string)TestSupport.Field(f, "msgbox_text"));
                         f.Close();
                     }
                     else if (f != main)
@@ -77,12 +76,12 @@ namespace HomeAlarm.Tests
 
         void Click(string handler)
         {
-            typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+            TestSupport.Call(main, handler, null, EventArgs.Empty);
         }
 
         void Open(Client client)
         {
-            typeof(MainForm).GetMethod("OpenClient", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { client });
+            TestSupport.Call(main, "OpenClient", client);
         }
 
         static Client SampleClient()
@@ -151,7 +150,7 @@ namespace HomeAlarm.Tests
                 {
                     started = true;
                     f.Controls.Find("txtFilePath", true)[0].Text = dir + "buffer.csv";
-                    typeof(ExportBufferForm).GetMethod("ValidateFilePath", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                    TestSupport.Call(f, "ValidateFilePath");
                     ((Button)f.Controls.Find("btnTransfer", true)[0]).PerformClick();
                 }
                 else if (status.Text == Strings.ExportEventsBufferDone)
