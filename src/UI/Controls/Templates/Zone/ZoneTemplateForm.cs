@@ -23,6 +23,8 @@ namespace HomeAlarm.UI.Controls.Templates.Zone
             this.zmTable.LoadElements(mgr);
             // Raised with a zone ID; the handler uses it to focus that zone's name box.
             mgr.NameAlreadyExists += new ZoneTemplateManager.ushortDelegate(mgr_NameAlreadyExists);
+            // The manager outlives the form, so a closed form stops answering its events.
+            FormClosed += (sender, e) => mgr.NameAlreadyExists -= mgr_NameAlreadyExists;
             Text = Strings.ZoneTemplates;
             lblText.Text = Strings.ZoneTemplatesMgmnt;
         }
