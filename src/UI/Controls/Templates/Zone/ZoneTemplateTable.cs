@@ -101,7 +101,9 @@ namespace HomeAlarm.UI.Controls.Templates.Zone
                 try
                 {
                     // Any exception from the casts or from UpdateZone is swallowed, and the zone
-                    // is still returned with whatever state it has.
+                    // is still returned with whatever state it has. The row's values go on a
+                    // copy, so the stored zone keeps its name when the manager refuses it.
+                    zone = new Zone(zone);
                     zone.UpdateZone(
                         ((CTextBox)GetControlFromPosition(1, row)).Text,
                         ((ComboBox)GetControlFromPosition(2, row)).Text,
