@@ -158,7 +158,7 @@ namespace HomeAlarm.Data.Templates
             }
             else
             {
-                if (p2 != null && p1.ID != part.ID)
+                if (p2 != null && p2.ID != part.ID)
                 {
                     OnNameExists(part.ID);
 
