@@ -123,5 +123,78 @@ namespace HomeAlarm.Tests
             Assert.Empty(SavedPartitionTemplates().Elements);
             form.Close();
         }
+
+        [Fact]
+        public void ZoneTemplateFormOpenedTwiceAnswersADuplicateNameOnce()
+        {
+            UseFreshDataFolder();
+            MainForm form = ShowMainForm();
+            var messages = new List<string>();
+            Exception thrown = null;
+            for (ushort opening = 1; opening <= 2; opening++)
+            {
+                bool answered = false;
+                WhileOpen(() => Call(form, "zonesToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+                {
+                    if (f is ZoneTemplateForm && f.Visible && !answered)
+                    {
+                        answered = true;
+                        var table = (ZoneTemplateTable)Field(f, "zmTable");
+                        AnswerMessageBoxes(() => Call(f, "btnAdd_Click", null, EventArgs.Empty), DialogResult.No);
+                        Control name = Cell(table, 1, opening);
+                        name.Text = "Hall";
+                        thrown = Record.Exception(() => messages.AddRange(AnswerMessageBoxes(() => table.OnDataChanged(name, EventArgs.Empty))));
+                        Call(f, "ibZoneModelAdd_Click", null, EventArgs.Empty);
+                    }
+                });
+            }
+
+            Assert.Null(thrown);
+            Assert.Equal(new[] { Properties.Strings.TemplateNameAlreadyExists }, messages);
+            var manager = (ZoneTemplateManager)Field(form, "zoneTemplateMgr");
+            Assert.Single(manager.Elements, z => ((Zone)z).Name.Value == "Hall");
+            form.Close();
+        }
+
+        [Fact]
+        public void PartitionTemplateRenamedToAnothersNameIsRefused()
+        {
+            UseFreshDataFolder();
+            MainForm form = ShowMainForm();
+            var manager = (PartitionTemplateManager)Field(form, "partTemplateMgr");
+            foreach (string name in new[] { "Home", "Office" })
+                manager.AddPartition(new Partition { TemplateName = { Value = name } });
+            manager.Save();
+            var messages = new List<string>();
+            Action<Form> editForm = f =>
+            {
+                if (f is PartitionTemplateEditForm && f.Visible && f.DialogResult == DialogResult.None)
+                {
+                    var name = (TextBox)Field(f, "tbName");
+                    name.Text = "Home";
+                    messages.AddRange(AnswerMessageBoxes(() =>
+                    {
+                        Call(f, "tbName_Leave", name, EventArgs.Empty);
+                        Call(f, "ibPartitionSave_Click", null, EventArgs.Empty);
+                    }));
+                    f.DialogResult = DialogResult.Cancel;
+                }
+            };
+            bool answered = false;
+            WhileOpen(() => Call(form, "partitionsToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+            {
+                if (f is PartitionTemplateForm && f.Visible && !answered)
+                {
+                    answered = true;
+                    var table = (PartitionTemplateTable)Field(f, "partTable");
+                    WhileOpen(() => Call(table, "ModifyElement", Cell(table, 2, manager.GetElementByName("Office").ID), EventArgs.Empty), editForm);
+                    f.DialogResult = DialogResult.Cancel;
+                }
+            });
+
+            Assert.Equal(new[] { Properties.Strings.PartitionTemplateNameAlreadyExists, Properties.Strings.PartitionTemplateNameAlreadyExists }, messages);
+            Assert.Equal(new[] { "Home", "Office" }, SavedPartitionTemplates().Elements.Select(p => ((Partition)p).TemplateName.Value));
+            form.Close();
+        }
     }
 }
