@@ -145,7 +145,9 @@ namespace HomeAlarm.Utils
                     }
                     curFile += path[dirOnly];
 
-                    File.Move(curFile, OldPath + file.Name);
+                    // A file new to this update has nothing to move aside.
+                    if (File.Exists(curFile))
+                        File.Move(curFile, OldPath + file.Name);
 
                 }
 
