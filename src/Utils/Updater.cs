@@ -199,6 +199,8 @@ namespace HomeAlarm.Utils
                 if (UseProxy)
                 {
                     webClient.Proxy = new WebProxy(ProxyURL);
+                    if (ProxyUser != "")
+                        webClient.Proxy.Credentials = new NetworkCredential(ProxyUser, ProxyPassword);
                 }
 
                 webClient.DownloadFile(URI, NewPath + URI.Segments.Last().Replace("%20", " "));
