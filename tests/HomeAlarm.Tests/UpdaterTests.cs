@@ -27,8 +27,7 @@ namespace HomeAlarm.Tests
             // version.txt as a Windows server keeps it, with CRLF line ends.
             Version cur = AssemblyName.GetAssemblyName(Application.ExecutablePath).Version;
             string head = new Version(cur.Major + 1, 0) + "\r\n" + name + ";";
-            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/update-server/server.py");
-            Process server = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" \"" + served + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            Process server = StartServer(served, "");
             try
             {
                 string proxy = server.StandardOutput.ReadLine();
@@ -36,8 +35,7 @@ namespace HomeAlarm.Tests
                 Assert.Equal("error", Update(proxy));
                 Assert.Equal("old", File.ReadAllText(target));
 
-                string sha1 = BitConverter.ToString(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes("new"))).Replace("-", "");
-                File.WriteAllText(Path.Combine(served, "version.txt"), head + sha1 + "\r\n");
+                File.WriteAllText(Path.Combine(served, "version.txt"), head + Sha1("new") + "\r\n");
                 Assert.Equal("complete", Update(proxy));
                 Assert.Equal("new", File.ReadAllText(target));
             }
@@ -50,20 +48,72 @@ namespace HomeAlarm.Tests
             }
         }
 
-        private static string Update(string proxy)
+        [Fact]
+        public void UpdateThroughAProxyLoginInstallsANewFileBesideTheReplacedOne()
+        {
+            string existing = "updater-test-" + Path.GetRandomFileName();
+            string added = "updater-test-" + Path.GetRandomFileName();
+            string served = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(served);
+            File.WriteAllText(Path.Combine(Application.StartupPath, existing), "old");
+            File.WriteAllText(Path.Combine(served, existing), "new");
+            File.WriteAllText(Path.Combine(served, added), "added");
+            Version cur = AssemblyName.GetAssemblyName(Application.ExecutablePath).Version;
+            File.WriteAllText(Path.Combine(served, "version.txt"), new Version(cur.Major + 1, 0) + "\r\n" +
+                existing + ";" + Sha1("new") + "\r\n" + added + ";" + Sha1("added") + "\r\n");
+            Process server = StartServer(served, "--auth tecnico:senha");
+            try
+            {
+                string proxy = server.StandardOutput.ReadLine();
+                Assert.Equal("error", Update(proxy, "tecnico", "errada"));
+                Assert.False(File.Exists(Path.Combine(Application.StartupPath, added)));
+
+                Assert.Equal("complete", Update(proxy, "tecnico", "senha"));
+                Assert.Equal("new", File.ReadAllText(Path.Combine(Application.StartupPath, existing)));
+                Assert.Equal("added", File.ReadAllText(Path.Combine(Application.StartupPath, added)));
+            }
+            finally
+            {
+                server.Kill();
+                File.Delete(Path.Combine(Application.StartupPath, existing));
+                File.Delete(Path.Combine(Application.StartupPath, added));
+                Directory.Delete(served, true);
+                new Updater();
+            }
+        }
+
+        private static string Sha1(string text)
+        {
+            return BitConverter.ToString(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(text))).Replace("-", "");
+        }
+
+        private static Process StartServer(string served, string options)
+        {
+            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/update-server/server.py");
+            return Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" \"" + served + "\" " + options) { UseShellExecute = false, RedirectStandardOutput = true });
+        }
+
+        /// <summary>
+        /// Checks for an update through the proxy and, when one is found, installs it.
+        /// </summary>
+        private static string Update(string proxy, string user = "", string password = "")
         {
             Updater updater = new Updater();
             updater.UseProxy = true;
             updater.ProxyURL = proxy;
+            updater.ProxyUser = user;
+            updater.ProxyPassword = password;
             string result = null;
             ManualResetEvent found = new ManualResetEvent(false), done = new ManualResetEvent(false);
             updater.UpdateFound += (s, e) => found.Set();
             updater.UpdateComplete += (s, e) => { result = "complete"; done.Set(); };
             updater.UpdateError += (s, e) => { result = "error"; done.Set(); };
             updater.DownloadVersionFile();
-            Assert.True(found.WaitOne(10000), "UpdateFound");
-            updater.DownloadUpdate();
-            done.WaitOne(10000);
+            if (WaitHandle.WaitAny(new WaitHandle[] { found, done }, 10000) == 0)
+            {
+                updater.DownloadUpdate();
+                done.WaitOne(10000);
+            }
             return result;
         }
     }
