@@ -15,6 +15,8 @@ using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
+using HomeAlarm.Data.Elements;
 using HomeAlarm.Protocol.Messages;
 using HomeAlarm.Protocol.Parser;
 using HomeAlarm.Utils;
@@ -46,6 +48,18 @@ class Panel
         foreach (string line in File.ReadAllLines(args[1]))
             if (line.Trim() != "" && !line.StartsWith("#"))
                 events.Add(EventBytes(line));
+
+        // From the factory the panel holds a value for every parameter: what a new client writes,
+        // with its password's length, but for the probe slots above, which stay empty so that it
+        // holds no users, zones, PGMs or keypads.
+        Client factory = new Client(0);
+        factory.GeneralConfig.PasswordLength.Value = (byte)password.Length;
+        foreach (Message msg in (List<Message>)typeof(Client).GetMethod("WriteParameters", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(factory, null))
+        {
+            ParameterMessage write = new ParameterMessage(msg);
+            if (!empty.ContainsKey(write.Section + "/" + write.Parameter))
+                memory[Key(write)] = msg.ApplicationData.Skip(5).Take(msg.ApplicationData[4]).ToList();
+        }
 
         port = new SerialPort(args[0], 57600);
         port.Open();
