@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace HomeAlarm.UI.Controls.Base
@@ -19,6 +20,15 @@ namespace HomeAlarm.UI.Controls.Base
             }
             else
                 base.WndProc(ref m);
+        }
+
+        /// <summary>
+        /// The pages cover the tab strip outside the designer. Mono never sends TCM_ADJUSTRECT, so
+        /// there the strip would otherwise show and switch pages when clicked.
+        /// </summary>
+        public override Rectangle DisplayRectangle
+        {
+            get { return DesignMode ? base.DisplayRectangle : ClientRectangle; }
         }
     }
 }
