@@ -598,8 +598,12 @@ namespace HomeAlarm
             try
             {
                 // Any failure to open the manual, such as a missing file or no PDF viewer, is
-                // silently ignored.
-                Process.Start(Application.StartupPath + "\\Manual.pdf");
+                // silently ignored. Mono would run the document as a program, so elsewhere than
+                // on Windows the desktop's xdg-open opens it.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    Process.Start("xdg-open", "\"" + Path.Combine(Application.StartupPath, "Manual.pdf") + "\"");
+                else
+                    Process.Start(Application.StartupPath + "\\Manual.pdf");
             }
             catch
             {
