@@ -143,6 +143,8 @@ class Panel
                     readReply.ParameterValue = value;
                 else if (ok && empty.TryGetValue(read.Section + "/" + read.Parameter, out blank))
                     readReply.ParameterValue = blank.ToList();
+                else if (ok && (value = FactoryValue(read)) != null)
+                    readReply.ParameterValue = value;
                 else if (ok)
                     readReply.ErrorCode = ErrorCodes.ParameterCanNotBeRead;
                 reply = readReply;
@@ -166,6 +168,21 @@ class Panel
         reply.DSTA = req.SRCA;
         byte[] bytes = parser.PrepareToSend(reply);
         port.Write(bytes, 0, bytes.Length);
+    }
+
+    // A user, zone, PGM or keypad slot never written reads what the program's own new element
+    // with that ID writes (a user with the panel's password length); other sections have none.
+    static List<byte> FactoryValue(ParameterMessage read)
+    {
+        if (read.Section != SectionType.User && read.Section != SectionType.Zone && read.Section != SectionType.PGM && read.Section != SectionType.Keyboard)
+            return null;
+        Type type = typeof(Client).Assembly.GetType("HomeAlarm.Data.Elements." + read.Section);
+        object[] args = read.Section == SectionType.User ? new object[] { read.Register, (byte)password.Length } : new object[] { read.Register };
+        object element = Activator.CreateInstance(type, args);
+        foreach (Message msg in (List<Message>)type.GetMethod("WriteParameters").Invoke(element, null))
+            if (new ParameterMessage(msg).Parameter == read.Parameter)
+                return msg.ApplicationData.Skip(5).Take(msg.ApplicationData[4]).ToList();
+        return null;
     }
 
     static string Key(ParameterMessage msg)
