@@ -58,7 +58,7 @@ class Panel
         {
             ParameterMessage write = new ParameterMessage(msg);
             if (!empty.ContainsKey(write.Section + "/" + write.Parameter))
-                memory[Key(write)] = msg.ApplicationData.Skip(5).Take(msg.ApplicationData[4]).ToList();
+                memory[Key(write)] = Value(msg);
         }
 
         port = new SerialPort(args[0], 57600);
@@ -124,11 +124,10 @@ class Panel
                 break;
 
             case MessageType.ParameterWrite:
-                // Layout: section, register (2), parameter, length, value.
                 ParameterMessage write = new ParameterMessage(req);
                 if (ok)
                 {
-                    memory[Key(write)] = req.ApplicationData.Skip(5).Take(req.ApplicationData[4]).ToList();
+                    memory[Key(write)] = Value(req);
                     Console.WriteLine("write {0}: {1}", Key(write), Hex(memory[Key(write)]));
                 }
                 reply = new ParameterWriteResponseMessage { Section = write.Section, Register = write.Register, Parameter = write.Parameter, ErrorCode = (ErrorCodes)status };
@@ -181,8 +180,14 @@ class Panel
         object element = Activator.CreateInstance(type, args);
         foreach (Message msg in (List<Message>)type.GetMethod("WriteParameters").Invoke(element, null))
             if (new ParameterMessage(msg).Parameter == read.Parameter)
-                return msg.ApplicationData.Skip(5).Take(msg.ApplicationData[4]).ToList();
+                return Value(msg);
         return null;
+    }
+
+    // A write's layout: section, register (2), parameter, length, value.
+    static List<byte> Value(Message write)
+    {
+        return write.ApplicationData.Skip(5).Take(write.ApplicationData[4]).ToList();
     }
 
     static string Key(ParameterMessage msg)
