@@ -91,6 +91,8 @@ namespace HomeAlarm.Utils
             Error = false;
             if (worker.IsBusy)
                 return false;
+            // After a failed try the files already fetched are fetched again with the rest.
+            FileHashes.InsertRange(0, DownloadedFiles);
             DownloadedFiles.Clear();
             DownloadNext();
             return true;
@@ -279,6 +281,7 @@ namespace HomeAlarm.Utils
             if (curVer.CompareTo(remoteVer) < 0)
             {
                 FileHashes.Clear();
+                DownloadedFiles.Clear();
                 for (int i = 1; i < fileStrs.Length; i++)
                 {
                     if (fileStrs[i] != "")

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -77,6 +78,59 @@ namespace HomeAlarm.Tests
                 server.Kill();
                 File.Delete(Path.Combine(Application.StartupPath, existing));
                 File.Delete(Path.Combine(Application.StartupPath, added));
+                Directory.Delete(served, true);
+                new Updater();
+            }
+        }
+
+        [Fact]
+        public void UpdateTriedAgainAfterAFailedDownloadInstallsTheListedFile()
+        {
+            string name = "updater-test-" + Path.GetRandomFileName();
+            string target = Path.Combine(Application.StartupPath, name);
+            string served = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(served);
+            File.WriteAllText(target, "old");
+            File.WriteAllText(Path.Combine(served, name), "new");
+            Version cur = AssemblyName.GetAssemblyName(Application.ExecutablePath).Version;
+            File.WriteAllText(Path.Combine(served, "version.txt"), new Version(cur.Major + 1, 0) + "\r\n" + name + ";" + Sha1("new") + "\r\n");
+            Process server = StartServer(served, "--auth tecnico:senha");
+            try
+            {
+                // One updater, as the Update window keeps: the check finds the update, the first
+                // try has a wrong proxy password, the second the right one.
+                Updater updater = new Updater();
+                updater.UseProxy = true;
+                updater.ProxyURL = server.StandardOutput.ReadLine();
+                updater.ProxyUser = "tecnico";
+                updater.ProxyPassword = "senha";
+                string result = null;
+                updater.UpdateFound += (s, e) => result = "found";
+                updater.UpdateComplete += (s, e) => result = "complete";
+                updater.UpdateError += (s, e) => result = "error";
+                BackgroundWorker worker = (BackgroundWorker)TestSupport.Field(updater, "worker");
+                Func<string> wait = () =>
+                {
+                    SpinWait.SpinUntil(() => result != null && !worker.IsBusy, 10000);
+                    Thread.Sleep(300); // the worker's completion handler ends after IsBusy drops
+                    string r = result;
+                    result = null;
+                    return r;
+                };
+                updater.DownloadVersionFile();
+                Assert.Equal("found", wait());
+                updater.ProxyPassword = "errada";
+                updater.DownloadUpdate();
+                Assert.Equal("error", wait());
+                updater.ProxyPassword = "senha";
+                updater.DownloadUpdate();
+                Assert.Equal("complete", wait());
+                Assert.Equal("new", File.ReadAllText(target));
+            }
+            finally
+            {
+                server.Kill();
+                File.Delete(target);
                 Directory.Delete(served, true);
                 new Updater();
             }
