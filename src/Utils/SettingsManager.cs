@@ -11,13 +11,15 @@ namespace HomeAlarm.Utils
         {
             get
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Home Alarm ZALLELOR");
-                if (key == null)
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Home Alarm ZALLELOR"))
                 {
-                    return "pt-BR";
+                    if (key == null)
+                    {
+                        return "pt-BR";
+                    }
+                    object obj2 = key.GetValue("Language");
+                    return ((obj2 != null) ? obj2.ToString() : "pt-BR");
                 }
-                object obj2 = key.GetValue("Language");
-                return ((obj2 != null) ? obj2.ToString() : "pt-BR");
             }
             set
             {
@@ -25,6 +27,7 @@ namespace HomeAlarm.Utils
                 // CreateSubKey opens the key, or creates it when absent, so the first save works.
                 key = Registry.CurrentUser.CreateSubKey(@"Software\Home Alarm ZALLELOR");
                 key.SetValue("Language", value);
+                key.Close();
             }
         }
     }

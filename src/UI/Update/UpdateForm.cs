@@ -29,10 +29,10 @@ namespace HomeAlarm.UI.Update
             {
                 // The values are read in order, and a missing one throws at ToString. The catch
                 // then leaves that field and the ones after it at their designer defaults.
-                RegistryKey pert = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
+                using (RegistryKey pert = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true))
                 if (null != pert)
                 {
-                    RegistryKey ps = pert.OpenSubKey("ZALLELORHomeAlarm");
+                    using (RegistryKey ps = pert.OpenSubKey("ZALLELORHomeAlarm"))
                     if (null != ps)
                     {
                         // Setting Checked raises CheckedChanged, which enables the proxy panel to
@@ -75,12 +75,12 @@ namespace HomeAlarm.UI.Update
         {
             try
             {
-                RegistryKey pert = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
+                using (RegistryKey pert = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true))
                 if (null != pert)
                 {
                     // CreateSubKey creates the key if it is missing. Registry failures are
                     // swallowed so closing the form is never blocked.
-                    RegistryKey ps = pert.CreateSubKey("ZALLELORHomeAlarm");
+                    using (RegistryKey ps = pert.CreateSubKey("ZALLELORHomeAlarm"))
                     if (null != ps)
                     {
                         ps.SetValue("UseProxy", cbProxy.Checked.ToString());
