@@ -71,6 +71,18 @@ namespace HomeAlarm.Tests
         }
 
         [Fact]
+        public void UpdateThroughTheBaseElementCopiesAndSavesTheContactFields()
+        {
+            TestSupport.UseFreshDataFolder();
+            BaseElement client = new Client(4) { Name = "Ana" };
+            client.Update(new Client(4) { Name = "Bia", IsCPF = false });
+
+            var back = new Client(((Client)client).clientFilePath, false);
+            Assert.Equal("Bia", back.Name);
+            Assert.False(back.IsCPF);
+        }
+
+        [Fact]
         public void ExportedClientIsImportedAsANewClient()
         {
             string root = TestSupport.UseFreshDataFolder();

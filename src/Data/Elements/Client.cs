@@ -163,13 +163,14 @@ namespace HomeAlarm.Data.Elements
             this.ID = ID;
         }
         
-        public void Update(BaseElement element)
+        public override void Update(BaseElement element)
         {
             // Copies the contact fields only, not the panel configuration, then writes the whole
             // client to disk.
             Client client = (Client)element;
             Name = client.Name;
             CPF = client.CPF;
+            IsCPF = client.IsCPF;
             Phone = client.Phone;
             Address = client.Address;
             Number = client.Number;
