@@ -83,6 +83,16 @@ namespace HomeAlarm.Tests
         }
 
         [Fact]
+        public void ClientInformationTakesAnOrdinaryCPFAndPhone()
+        {
+            var info = new ClientInformation();
+            info.UpdateClient("Ana", "123.456.789-09", "5555-1234", "Rua A", "", "42");
+
+            Assert.Equal("123.456.789-09", info.CPF.ToString());
+            Assert.Equal("5555-1234", info.Phone.ToString());
+        }
+
+        [Fact]
         public void ExportedClientIsImportedAsANewClient()
         {
             string root = TestSupport.UseFreshDataFolder();

@@ -35,22 +35,22 @@ namespace HomeAlarm.Data.Elements
 
         public ClientInformation()
         {
-            Name = new ASCIIField("", "^[.]*$", 0);
-            CPF = new ASCIIField("", "^[.]*$", 0);
-            Phone = new ASCIIField("", "^[.]*$", 0);
-            Address = new ASCIIField("", "^[.]*$", 0);
+            Name = new ASCIIField("", "^.*$", 0);
+            CPF = new ASCIIField("", "^.*$", 0);
+            Phone = new ASCIIField("", "^.*$", 0);
+            Address = new ASCIIField("", "^.*$", 0);
             Number = new ASCIIField("", "^[0-9]*$", 0);
-            AddressCompl = new ASCIIField("", "^[.]*$", 0);
-            PhoneDDD = new ASCIIField("", "^[.]*$", 0);
-            Cell = new ASCIIField("", "^[.]*$", 0);
-            CellDDD = new ASCIIField("", "^[.]*$", 0);
-            CEP = new ASCIIField("", "^[.]*$", 0);
-            City = new ASCIIField("", "^[.]*$", 0);
-            State = new ASCIIField("", "^[.]*$", 0);
-            InstallDate = new ASCIIField("", "^[.]*$", 0);
+            AddressCompl = new ASCIIField("", "^.*$", 0);
+            PhoneDDD = new ASCIIField("", "^.*$", 0);
+            Cell = new ASCIIField("", "^.*$", 0);
+            CellDDD = new ASCIIField("", "^.*$", 0);
+            CEP = new ASCIIField("", "^.*$", 0);
+            City = new ASCIIField("", "^.*$", 0);
+            State = new ASCIIField("", "^.*$", 0);
+            InstallDate = new ASCIIField("", "^.*$", 0);
             EMail = new ASCIIField("", "^.*$", 0);
             // New records start with this version text unless a loaded file overrides it.
-            Version = new ASCIIField("HM220RF", "^[.]*$", 0);
+            Version = new ASCIIField("HM220RF", "^.*$", 0);
         }
         #region Update Data
         public void UpdateClient(string name, string cpf, string phone, string address, string address2, string number)
@@ -69,8 +69,7 @@ namespace HomeAlarm.Data.Elements
             if (!this.Phone.FromString(phone))
                 throw new InvalidPhoneException();
 
-            // These results are not checked; a value that fails its format keeps the previous
-            // text.
+            // These results are not checked.
             this.Name.FromString(name);
             this.Address.FromString(address);
             this.AddressCompl.FromString(address2);

@@ -41,7 +41,7 @@ namespace HomeAlarm.Data.Elements
         {
             this.ID = 0xFFFF;
 
-            this.Name = new ASCIIField("", "^[.]*$", 0);
+            this.Name = new ASCIIField("", "^.*$", 0);
 
             this.Members.Add(ParamIndex.KeyboardID.ToString(), new KeyboardID(1));
 

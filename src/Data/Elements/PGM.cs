@@ -105,7 +105,7 @@ namespace HomeAlarm.Data.Elements
         public PGM()
         {
             ID = 65535;
-            Name = new ASCIIField("", "^[.]*$", 0);
+            Name = new ASCIIField("", "^.*$", 0);
             
             this.Members.Add(ParamIndex.OutputType.ToString(), new PGMOutputType());
             this.Members.Add(ParamIndex.Zone.ToString(), new UInt8Field(0, "^[0-9]{1,2}$", (byte)ParamIndex.Zone));

@@ -203,7 +203,7 @@ namespace HomeAlarm.Data.Elements
 
             // The template name is kept outside Members, so it is never sent to the panel, only
             // saved to XML as ModelName.
-            TemplateName = new ASCIIField("", "^[.]*$", 0);
+            TemplateName = new ASCIIField("", "^.*$", 0);
         }
 
         public Partition(ushort id)

@@ -79,7 +79,7 @@ namespace HomeAlarm.Data.Elements
         public User(byte psl)
         {
             ID = ushort.MaxValue;
-            Name = new ASCIIField("", "^[.]*$", 0);
+            Name = new ASCIIField("", "^.*$", 0);
 
             // Insertion order here sets the order of saved XML elements and of the messages built
             // by ReadParameters and WriteParameters.

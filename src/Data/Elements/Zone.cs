@@ -154,7 +154,7 @@ namespace HomeAlarm.Data.Elements
         {
             ID = ushort.MaxValue;
 			IsKeyboard = false;
-			Name = new ASCIIField("", "^[.]*$", 0);
+			Name = new ASCIIField("", "^.*$", 0);
 
             Members.Add(ParamIndex.Partition.ToString(), new ZonePartition());
             Members.Add(ParamIndex.Definition.ToString(), new ZoneDefinition());
