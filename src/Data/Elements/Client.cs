@@ -254,9 +254,9 @@ namespace HomeAlarm.Data.Elements
                 Directory.CreateDirectory(Constants.clientsPath + "\\backup");
             }
 
-            // The backup name carries the time to the minute on a 12-hour clock, so two saves in
-            // the same minute, or twelve hours apart on the same day, overwrite one backup.
-            string backupPath = string.Format("{0}\\backup\\{1}_{2}.pst", Constants.clientsPath, ID, DateTime.Now.ToString("hh-mm-dd-MM-yy"));
+            // The backup name carries the time to the minute on a 24-hour clock, so two saves in
+            // the same minute overwrite one backup.
+            string backupPath = string.Format("{0}\\backup\\{1}_{2}.pst", Constants.clientsPath, ID, DateTime.Now.ToString("HH-mm-dd-MM-yy"));
             if (File.Exists(backupPath))
                 File.Delete(backupPath);
 
