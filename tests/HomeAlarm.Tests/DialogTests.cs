@@ -1,5 +1,8 @@
 using System;
 using System.Globalization;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using HomeAlarm.Data.AccessControl;
@@ -74,6 +77,22 @@ namespace HomeAlarm.Tests
             SoftwareUser user = reloaded.CheckUserPass("joana.silva", "s3nha");
             Assert.Equal(id, user.ID);
             Assert.Equal(new ushort[] { 3 }, user.VisibleClients);
+        }
+
+        [Fact]
+        public void EqualPasswordsAreStoredSaltedAndAnOlderUnsaltedOneStillChecks()
+        {
+            var a = new SoftwareUser();
+            a.SetPassword("admin");
+            var b = new SoftwareUser();
+            b.SetPassword("admin");
+            var old = new SoftwareUser();
+            old.PasswordHash.Value = string.Concat(SHA512.Create().ComputeHash(Encoding.Unicode.GetBytes("admin")).Select(x => x.ToString("x2")));
+
+            Assert.NotEqual(a.PasswordHash.Value, b.PasswordHash.Value);
+            Assert.True(b.CheckPassword("admin"));
+            Assert.False(b.CheckPassword("admim"));
+            Assert.True(old.CheckPassword("admin"));
         }
 
         [Fact]

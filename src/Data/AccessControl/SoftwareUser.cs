@@ -53,10 +53,17 @@ namespace HomeAlarm.Data.AccessControl
 
         public void SetPassword(string password)
         {
-            PasswordHash.Value = CalculateHash(password);
+            // Each password gets its own random salt, kept in front of the hash as "salt$hash".
+            byte[] salt = new byte[16];
+            new RNGCryptoServiceProvider().GetBytes(salt);
+            PasswordHash.Value = CalculateHash(password, Convert.ToBase64String(salt));
         }
 
-        private string CalculateHash(string password)
+        /// <summary>
+        /// With a salt, PBKDF2 (HMAC-SHA-512); without one, the single unsalted SHA-512 that older
+        /// user files hold, so their passwords still log in.
+        /// </summary>
+        private string CalculateHash(string password, string salt)
         {
             UnicodeEncoding encoding = new UnicodeEncoding();
             byte[] hashBytes;
@@ -64,17 +71,19 @@ namespace HomeAlarm.Data.AccessControl
             SHA512Managed hash = new SHA512Managed();
             string str = "";
 
-            hashBytes = hash.ComputeHash(value);
+            hashBytes = salt == null ? hash.ComputeHash(value)
+                : new Rfc2898DeriveBytes(value, Convert.FromBase64String(salt), 100000, HashAlgorithmName.SHA512).GetBytes(64);
             foreach (byte theByte in hashBytes)
             {
                 str += String.Format("{0:x2}", theByte);
             }
 
-            return str;
+            return salt == null ? str : salt + "$" + str;
         }
 
         public bool CheckPassword(string password) {
-            return (PasswordHash.Value == CalculateHash(password));
+            string[] parts = PasswordHash.Value.Split('$');
+            return (PasswordHash.Value == CalculateHash(password, parts.Length == 2 ? parts[0] : null));
         }
 
         public XmlReader Load(XmlReader reader)
