@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -93,6 +94,23 @@ namespace HomeAlarm.Tests
             Assert.True(b.CheckPassword("admin"));
             Assert.False(b.CheckPassword("admim"));
             Assert.True(old.CheckPassword("admin"));
+        }
+
+        [Fact]
+        public void UsersAreSavedOverABackupLeftByAnInterruptedSave()
+        {
+            string root = UseFreshDataFolder();
+            new SoftwareUserManager().Load();
+            File.WriteAllText(Path.Combine(root, "backup.pst"), "");
+            var mgr = new SoftwareUserManager();
+            mgr.Load();
+            mgr.Enabled = false;
+
+            mgr.Save();
+
+            var reloaded = new SoftwareUserManager();
+            reloaded.Load();
+            Assert.False(reloaded.Enabled);
         }
 
         [Fact]

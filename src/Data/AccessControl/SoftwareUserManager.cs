@@ -156,7 +156,7 @@ namespace HomeAlarm.Data.AccessControl
 
             if (File.Exists(outPath))
             {
-                File.Copy(outPath, backupPath);
+                File.Copy(outPath, backupPath, true);
                 File.Delete(outPath);
             }
 
