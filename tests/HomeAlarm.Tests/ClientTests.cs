@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using HomeAlarm.Data.Elements;
 using HomeAlarm.Data.Managers;
+using HomeAlarm.Protocol.Messages;
 using HomeAlarm.UI.Controls;
 using HomeAlarm.Utils;
 using Xunit;
@@ -90,6 +92,18 @@ namespace HomeAlarm.Tests
 
             Assert.Equal("123.456.789-09", info.CPF.ToString());
             Assert.Equal("5555-1234", info.Phone.ToString());
+        }
+
+        [Fact]
+        public void DownloadedFourDigitCodeIsTakenWithSixDigitCodes()
+        {
+            var users = new Users();
+            users.SetPasswordLength(6);
+            var reply = new ParameterReadResponseMessage { Register = 7, Parameter = 1, ParameterValue = new List<byte> { 0x12, 0x34 } };
+
+            TestSupport.Call(users, "HandleParameterChange", reply);
+
+            Assert.NotNull(users.GetElementByIndex(7));
         }
 
         [Fact]

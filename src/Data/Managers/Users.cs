@@ -235,11 +235,11 @@ namespace HomeAlarm.Data.Managers
                 if (msg.Parameter == (byte)User.ParamIndex.Password)
                 {
                     // Two bytes hold four digits and three bytes hold six. A 0xFF byte in the
-                    // first PasswordLength/2 bytes means the slot is empty.
+                    // first PasswordLength/2 bytes that the panel sent means the slot is empty.
                     if (msg.ParameterValue.Count == 2 || msg.ParameterValue.Count == 3)
                     {
                         bool flag = true;
-                        for (int i = 0; i < PasswordLength / 2; i++)
+                        for (int i = 0; i < PasswordLength / 2 && i < msg.ParameterValue.Count; i++)
                         {
                             if (msg.ParameterValue[i] == 0xFF)
                             {
