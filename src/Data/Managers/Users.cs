@@ -42,16 +42,18 @@ namespace HomeAlarm.Data.Managers
 
         /// <summary>
         /// Returns false when password equals target, or is one above or below it, or is all nines
-        /// for the current length. Comparison is on the raw BCD value, so a target of 0x1230
-        /// rejects 0x122F and 0x1231.
+        /// for the current length. The neighbours are taken on the decimal digits, so a target of
+        /// 0x1230 rejects 0x1229 and 0x1231.
         /// </summary>
         private bool ComparePasswords(uint target, uint password)
         {
+            uint t = 0, p = 0;
+            bool digits = uint.TryParse(target.ToString("X"), out t) && uint.TryParse(password.ToString("X"), out p);
             if (password == target)
                 return false;
-            if (password == (target + 1))
+            if (digits && p == (t + 1))
                 return false;
-            if (password == (target - 1))
+            if (digits && p == (t - 1))
                 return false;
             if (PasswordLength == 4 && password == 0x9999)
                 return false;
