@@ -87,6 +87,8 @@ namespace HomeAlarm.Data.Managers
 
             if (id > -1)
             {
+                Elements[id].ElementChanged -= OnElementChanged;
+                element.ElementChanged += OnElementChanged;
                 Elements[id] = element;
             }
         }
