@@ -196,5 +196,17 @@ namespace HomeAlarm.Tests
             Assert.Equal(new[] { "Home", "Office" }, SavedPartitionTemplates().Elements.Select(p => ((Partition)p).TemplateName.Value));
             form.Close();
         }
+
+        [Fact]
+        public void PartitionTemplateRenamedToALaterTemplatesNameIsRefused()
+        {
+            var manager = new PartitionTemplateManager();
+            foreach (string name in new[] { "Home", "Office" })
+                manager.AddPartition(new Partition { TemplateName = { Value = name } });
+            Partition home = manager.GetElementByName("Home");
+            home.TemplateName.Value = "Office";
+
+            Assert.False(manager.UpdatePartition(home));
+        }
     }
 }

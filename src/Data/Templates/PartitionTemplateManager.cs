@@ -140,7 +140,7 @@ namespace HomeAlarm.Data.Templates
         public bool UpdatePartition(Partition part)
         {
             Partition p1 = (Partition)GetElementByIndex(part.ID);
-            Partition p2 = GetElementByName(part.TemplateName.Value);
+            Partition p2 = (Partition)Elements.Find(el => el.ID != part.ID && (el as Partition).TemplateName.Value == part.TemplateName.Value);
 
             if(p1 ==null)
             {
