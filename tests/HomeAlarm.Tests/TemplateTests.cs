@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using HomeAlarm.Data.Elements;
@@ -207,6 +208,28 @@ namespace HomeAlarm.Tests
             home.TemplateName.Value = "Office";
 
             Assert.False(manager.UpdatePartition(home));
+        }
+
+        [Fact]
+        public void TemplatesAreSavedOverABackupLeftByAnUnfinishedSave()
+        {
+            string root = UseFreshDataFolder();
+            var zones = new ZoneTemplateManager();
+            var partitions = new PartitionTemplateManager();
+            zones.AddZone(new Zone(1) { Name = { Value = "Hall" } });
+            partitions.AddPartition(new Partition { TemplateName = { Value = "Home" } });
+            zones.Save();
+            partitions.Save();
+            File.WriteAllText(root + "backup_zone.zallelor", "");
+            File.WriteAllText(root + "backup_partition.pst", "");
+
+            zones.Save();
+            partitions.Save();
+
+            var saved = new ZoneTemplateManager();
+            saved.Load();
+            Assert.NotNull(saved.GetElementByName("Hall"));
+            Assert.NotNull(SavedPartitionTemplates().GetElementByName("Home"));
         }
     }
 }

@@ -94,9 +94,8 @@ namespace HomeAlarm.Data.Templates
             string backFile = string.Format("{0}\\backup_partition.pst", Constants.configPath);
             if (File.Exists(file))
             {
-                // File.Copy throws if a backup is already there, for example one left by an
-                // earlier save that did not finish.
-                File.Copy(file, backFile);
+                // A backup left by an earlier save that did not finish is overwritten.
+                File.Copy(file, backFile, true);
                 File.Delete(file);
             }
 

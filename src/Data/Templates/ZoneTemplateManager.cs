@@ -95,10 +95,11 @@ namespace HomeAlarm.Data.Templates
             string old = string.Format("{0}\\backup_zone.zallelor", Constants.configPath);
 
             // The current file is copied to the backup before deletion, so a crash between
-            // deleting and writing leaves a copy on disk.
+            // deleting and writing leaves a copy on disk; a backup left by such a crash is
+            // overwritten.
             if (File.Exists(file))
             {
-                File.Copy(file, old);
+                File.Copy(file, old, true);
                 File.Delete(file);
             }
 
