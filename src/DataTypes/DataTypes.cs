@@ -341,10 +341,11 @@ namespace HomeAlarm.DataTypes
             return base.ToString();
         }
 
-        public new void FromString(string text)
+        public new bool FromString(string text)
         {
-            base.FromString(text);
+            bool result = base.FromString(text);
             FromValue();
+            return result;
         }
 
         public new byte[] ToArray()
