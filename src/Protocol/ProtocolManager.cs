@@ -445,7 +445,8 @@ namespace HomeAlarm.Protocol
                         AppendToLowLevelLog("[RCV]", buf);
                     }
                 }
-                catch { }
+                // A failed read ends this call; the next DataReceived (or poll) reads again.
+                catch { n = 0; }
             }
         }
 
