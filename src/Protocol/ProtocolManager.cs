@@ -712,6 +712,7 @@ namespace HomeAlarm.Protocol
                         // Each event gets up to 5 sends with 1000 ms waits, so an unanswered event
                         // takes about 5 s before the read throws.
                         EventReport rsp = this.Query(1000, 5, this.parser.PrepareToSend(request), receiver) as EventReport;
+                        this.parser.EmitData -= new Parser.Parser.EmitDataDelegate(receiver.OnReceived);
 
                         if (rsp != null)
                         {
@@ -769,6 +770,7 @@ namespace HomeAlarm.Protocol
                         };
                     this.parser.EmitData += new Parser.Parser.EmitDataDelegate(receiver.OnReceived);
                     result = this.Query(5000, 1, this.parser.PrepareToSend(request), receiver) as EventReport;
+                    this.parser.EmitData -= new Parser.Parser.EmitDataDelegate(receiver.OnReceived);
                     if (result == null)
                         throw new Exception(Strings.ExportEventsBufferLoadingError);
                 }
@@ -808,6 +810,7 @@ namespace HomeAlarm.Protocol
                         };
                     this.parser.EmitData += new HomeAlarm.Protocol.Parser.Parser.EmitDataDelegate(receiver.OnReceived);
                     result = this.Query(5000, 1, this.parser.PrepareToSend(request), receiver) as EventReport;
+                    this.parser.EmitData -= new HomeAlarm.Protocol.Parser.Parser.EmitDataDelegate(receiver.OnReceived);
                     if (result == null)
                         throw new Exception(Strings.ExportEventsBufferLoadingError);
                 }

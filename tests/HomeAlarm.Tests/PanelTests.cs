@@ -161,6 +161,8 @@ namespace HomeAlarm.Tests
             string[] rows = File.ReadAllLines(dir + "buffer.csv").Skip(1).ToArray();
             Assert.Equal(new[] { "301", "130", "401" }, rows.Select(r => r.Split(';')[3]));
             Assert.Equal(new DateTime(2025, 3, 2, 7, 45, 33).ToString(), rows[0].Split(';')[1]);
+            // Each event read leaves only the manager's own handler on the parser.
+            Assert.Single(((Delegate)TestSupport.Field(TestSupport.Field(TestSupport.Field(main, "protocolMgr"), "parser"), "EmitData")).GetInvocationList());
         }
 
         [Fact]
