@@ -704,8 +704,10 @@ namespace HomeAlarm.Protocol
                     {
                         receiver.Predicate = delegate(Message messageData)
                         {
+                            // A late reply to an earlier request carries that request's SQN.
                             return (messageData.SRCA == this.CentralAddress &&
                                 messageData.DSTA == this.PCApplicationAddress &&
+                                messageData.SQN == request.SQN &&
                                 messageData is EventReport);
                         };
                         this.parser.EmitData += new Parser.Parser.EmitDataDelegate(receiver.OnReceived);
@@ -764,7 +766,7 @@ namespace HomeAlarm.Protocol
                     receiver.Predicate = delegate(Message messageData)
                         {
                             return
-                                (messageData is EventReport) &&
+                                (messageData is EventReport) && messageData.SQN == request.SQN &&
                                 ((((EventReport)messageData).EmptyMemory) ||
                                 (((EventReport)messageData).EventNumber == eventNumber));
                         };
@@ -805,8 +807,8 @@ namespace HomeAlarm.Protocol
                 {
                     receiver.Predicate = delegate(Message messageData)
                         {
-                            // Any event report is taken as the answer.
-                            return (messageData is EventReport);
+                            // Any event report with this request's SQN is taken as the answer.
+                            return (messageData is EventReport) && messageData.SQN == request.SQN;
                         };
                     this.parser.EmitData += new HomeAlarm.Protocol.Parser.Parser.EmitDataDelegate(receiver.OnReceived);
                     result = this.Query(5000, 1, this.parser.PrepareToSend(request), receiver) as EventReport;
