@@ -32,5 +32,21 @@ namespace HomeAlarm.Tests
             parser.Feed(frame);
             Assert.Single(received);
         }
+
+        [Fact]
+        public void MessagesBuiltWithTheirValuesArriveWithThem()
+        {
+            var received = new List<Message>();
+            var parser = new Parser();
+            parser.EmitData += received.Add;
+
+            parser.Feed(parser.PrepareToSend(new ConfigCommandMessage(ConfigCommandMessage.CommandMode.EnterConfig, 0x0096, 0x3B0)));
+            parser.Feed(parser.PrepareToSend(new TestCommandResponseMessage(TestCommandResponseMessage.CommandMode.ReadFwVersion, 0x0B00) { Code = 1 }));
+            parser.Feed(parser.PrepareToSend(new RequestLastEvent()));
+
+            Assert.Equal(new byte[] { 0x00, 0x96, 0x00, 0x00, 0x03, 0xB0 }, ((ConfigCommandMessage)received[0]).Data);
+            Assert.Equal(0x0B00, ((TestCommandResponseMessage)received[1]).Version);
+            Assert.IsType<RequestLastEvent>(received[2]);
+        }
     }
 }

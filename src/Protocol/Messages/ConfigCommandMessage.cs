@@ -105,15 +105,15 @@ namespace HomeAlarm.Protocol.Messages
 
         public ConfigCommandMessage(CommandMode mode, ushort productID, uint memorymapSize) : this(mode)
         {
-            // These six bytes go after the mode bytes but are dropped whenever
-            // BuildApplicationData runs again, including in this class's ToArray and when Mode,
-            // Length or Data is set.
-            ApplicationData.Add((byte)(productID >> 8));
-            ApplicationData.Add((byte)(productID));
-            ApplicationData.Add((byte)(memorymapSize >> 24));
-            ApplicationData.Add((byte)(memorymapSize >> 16));
-            ApplicationData.Add((byte)(memorymapSize >> 8));
-            ApplicationData.Add((byte)(memorymapSize));
+            // These six bytes are the data after the mode bytes and the length byte, so every
+            // rebuild of the payload keeps them.
+            Data.Add((byte)(productID >> 8));
+            Data.Add((byte)(productID));
+            Data.Add((byte)(memorymapSize >> 24));
+            Data.Add((byte)(memorymapSize >> 16));
+            Data.Add((byte)(memorymapSize >> 8));
+            Data.Add((byte)(memorymapSize));
+            this.Length = (byte)Data.Count;
         }
 
         public List<byte> ToArray()

@@ -269,10 +269,10 @@ namespace HomeAlarm.Protocol.Messages
         public TestCommandResponseMessage(CommandMode mode, ushort version)
             : this(mode)
         {
-            // These two bytes follow the payload built by the mode setter, but any later setter or
-            // ToArray rebuilds it from Data and drops them.
-            this.ApplicationData.Add((byte)((version >> 8)));
-            this.ApplicationData.Add((byte)version);
+            // These two bytes are the data, so Version reads them and every rebuild keeps them.
+            this.Data.Add((byte)((version >> 8)));
+            this.Data.Add((byte)version);
+            this.Length = (byte)this.Data.Count;
         }
 
         public new List<byte> ToArray()

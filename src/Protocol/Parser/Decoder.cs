@@ -57,8 +57,10 @@ namespace HomeAlarm.Protocol.Parser
                     case MessageType.RequestEvent:
                         msg = new RequestEvent(msg);
                         break;
-                    // Unlisted types return null, including those with a class of their own such
-                    // as RequestLastEvent.
+                    case MessageType.RequestLastEvent:
+                        msg = new RequestLastEvent(msg);
+                        break;
+                    // Unlisted types return null.
                     default:
                         msg = null;
                         break;
