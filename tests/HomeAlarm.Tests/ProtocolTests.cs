@@ -48,5 +48,19 @@ namespace HomeAlarm.Tests
             Assert.Equal(0x0B00, ((TestCommandResponseMessage)received[1]).Version);
             Assert.IsType<RequestLastEvent>(received[2]);
         }
+
+        [Fact]
+        public void EventReportWrittenBackReadsTheSame()
+        {
+            // Event 1: 02/03/25 02:14:40, event ID 5, qualifier 1, code 130, partition 1, zone 3.
+            var frame = new Message { Type = MessageType.EventReport };
+            frame.ApplicationData.AddRange(new byte[] { 0x00, 0x01, 2, 3, 25, 2, 14, 40, 5, 0x01, 0x01, 0x30, 0x01, 0x00, 0x30 });
+            var report = new EventReport(frame);
+
+            report.BuildApplicationData();
+            var copy = new EventReport(report);
+            Assert.Equal(report, copy);
+            Assert.Equal(5, copy.EventID);
+        }
     }
 }

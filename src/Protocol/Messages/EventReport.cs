@@ -6,7 +6,7 @@ namespace HomeAlarm.Protocol.Messages
 {
 	/// <summary>
 	/// Decoded view of one event log record, parsed from the application data of a received frame
-	/// and serialized back to the same fourteen byte layout.
+	/// and serialized back to the same fifteen byte layout.
 	/// </summary>
 	public class EventReport : Message
 	{
@@ -113,11 +113,10 @@ namespace HomeAlarm.Protocol.Messages
 
 		public byte[] GetArray()
 		{
-			// The number goes into the upper twelve bits and the checksum into the low four.
-			// Unlike parsing, this stores the number in binary, not BCD.
-			ushort ZoneOrUserNumberCheckSum = (ushort)(((ZoneOrUserNumber << 4) & 0xFFF0) | (CheckSum & 0x0F));
-			// Qualifier, code and partition are written as raw bytes, while parsing reads them as
-			// BCD, so a round trip only keeps values whose binary and BCD forms agree.
+			// The number's three digits go into the upper twelve bits as BCD, as parsing reads
+			// them, and the checksum into the low four.
+			ushort ZoneOrUserNumberCheckSum = (ushort)((ZoneOrUserNumber / 100 << 12) | (ZoneOrUserNumber / 10 % 10 << 8) | (ZoneOrUserNumber % 10 << 4) | (CheckSum & 0x0F));
+			// Qualifier, code and partition are written as BCD, as parsing reads them.
 			return new byte[]
 			{
 				(byte)(((EventNumber >> 8)&0xFF)),
@@ -128,10 +127,11 @@ namespace HomeAlarm.Protocol.Messages
 				(byte)EventDateTime.Hour,
 				(byte)EventDateTime.Minute,
 				(byte)EventDateTime.Second,
-				EventQualifier,
-				(byte)(((EventCode >> 8) & 0xFF)),
-				(byte)(EventCode & 0xFF),
-				(byte)(PartitionNumber),
+				EventID,
+				(byte)(EventQualifier / 10 << 4 | EventQualifier % 10),
+				(byte)(EventCode / 1000 << 4 | EventCode / 100 % 10),
+				(byte)(EventCode / 10 % 10 << 4 | EventCode % 10),
+				(byte)(PartitionNumber / 10 << 4 | PartitionNumber % 10),
 				(byte)((ZoneOrUserNumberCheckSum & 0xFF00) >> 8),
 				(byte)(ZoneOrUserNumberCheckSum & 0xFF)
 			};
