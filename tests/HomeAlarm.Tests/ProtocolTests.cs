@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using HomeAlarm.Protocol.Messages;
 using HomeAlarm.Protocol.Parser;
 using Xunit;
@@ -61,6 +63,19 @@ namespace HomeAlarm.Tests
             var copy = new EventReport(report);
             Assert.Equal(report, copy);
             Assert.Equal(5, copy.EventID);
+        }
+
+        [Fact]
+        public void FrameIsDecodedWhenItsLogCannotBeWritten()
+        {
+            var received = new List<Message>();
+            var parser = new Parser();
+            parser.EmitData += received.Add;
+
+            string log = System.Windows.Forms.Application.StartupPath + @"\binary-" + DateTime.Now.ToString("dd-MM-yy") + ".txt";
+            using (new FileStream(log, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
+                parser.Feed(parser.PrepareToSend(new AckMessage()));
+            Assert.Single(received);
         }
     }
 }

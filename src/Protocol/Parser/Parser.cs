@@ -27,7 +27,12 @@ namespace HomeAlarm.Protocol.Parser
                 text += string.Format(" {0:X2}", b);
 
             text = DateTime.Now.ToString("dd-MM-yy HH-mm-ss") + " - " + text + Environment.NewLine;
-            File.AppendAllText(filename, text);
+            // A log that cannot be written is skipped, so the frame is still decoded.
+            try
+            {
+                File.AppendAllText(filename, text);
+            }
+            catch { }
         }
 
         public void Feed(byte[] data)
