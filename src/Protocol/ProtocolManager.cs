@@ -280,7 +280,7 @@ namespace HomeAlarm.Protocol
             // new one before the next Start.
             this.SendMsgTimer.Stop();
 
-            if (this.MessageQueue != null) this.MessageQueue.Clear();
+            if (this.MessageQueue != null) lock (this.MessageQueue) this.MessageQueue.Clear();
 
             try
             {
@@ -312,7 +312,7 @@ namespace HomeAlarm.Protocol
                 // number.
                 if (this.MessageQueue != null)
                 {
-                    this.MessageQueue.Add(msg);
+                    lock (this.MessageQueue) this.MessageQueue.Add(msg);
                     AppendToHighLevelLog("Adding to queue.. " + msg.ToString());
                 }
             }
@@ -373,6 +373,8 @@ namespace HomeAlarm.Protocol
         /// </summary>
         public void SendNextMessage()
         {
+            // Replies are matched and removed on the receive thread, so the queue is locked.
+            lock (this.MessageQueue)
             if (this.MessageQueue.Count == 0)
             {
                 this.Stop();
@@ -507,9 +509,11 @@ namespace HomeAlarm.Protocol
         {
             // Only messages already sent at least once can match. A reply is matched by SQN alone,
             // and every queued message with that SQN is removed.
-            List<Message> messages = (from m in this.MessageQueue
-                                      where m.SQN == resp.SQN && m.Attempts > 0
-                                      select m).ToList();
+            List<Message> messages;
+            lock (this.MessageQueue)
+                messages = (from m in this.MessageQueue
+                            where m.SQN == resp.SQN && m.Attempts > 0
+                            select m).ToList();
             
             if(messages.Count > 0)
             {
@@ -580,7 +584,7 @@ namespace HomeAlarm.Protocol
 
                 for (int i = messages.Count-1; i >= 0; i--)
                 {
-                    this.MessageQueue.Remove(messages[i]);
+                    lock (this.MessageQueue) this.MessageQueue.Remove(messages[i]);
                     // CountUpdated fires once per removed message, carrying the count after that
                     // removal.
                     OnCountUpdated();
@@ -594,7 +598,7 @@ namespace HomeAlarm.Protocol
         /// </summary>
         internal void CancelAllMessages()
         {
-            this.MessageQueue.Clear();
+            lock (this.MessageQueue) this.MessageQueue.Clear();
         }
 
         private void OpenSerial()
