@@ -46,7 +46,7 @@ namespace HomeAlarm.Protocol.Messages
             {
                 if (this.Mode == ConfigCommandMessage.CommandMode.EnterConfigResponse || this.Mode == ConfigCommandMessage.CommandMode.ExitConfigResponse)
                 {
-                    if (this.Length > 0)
+                    if (this.Data.Count > 0)
                     {
                         // Only a response with a first data byte of 1 counts as accepted.
                         return (this.Data[0] == 1);
@@ -172,7 +172,7 @@ namespace HomeAlarm.Protocol.Messages
             output = base.ToString();
             output += " Mode: " + this.Mode.ToString();
 
-            if (this.Length > 0)
+            if (this.Data.Count > 0)
             {
                 // Only the first data byte is shown.
                 output += " Data: " + this.Data[0].ToString();

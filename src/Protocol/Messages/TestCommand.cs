@@ -131,10 +131,9 @@ namespace HomeAlarm.Protocol.Messages
         {
 			string res = base.ToString();
 			res += " Mode: " + Mode.ToString();
-			if (this.Length > 0)
+			if (this.Data.Count > 0)
             {
-                // Only the first data byte is shown. If Length says more data than the list holds,
-                // this indexing throws.
+                // Only the first data byte is shown.
                 res += " Data: " + Data[0].ToString();
 			}
 			return res;
@@ -322,7 +321,7 @@ namespace HomeAlarm.Protocol.Messages
 			string res = base.ToString();
 			res += " Mode: " + Mode.ToString();
 			res += " Code: " + this.Code.ToString();
-			if (this.Length > 0)
+			if (this.Data.Count > 0)
             {
                 res += " Data: " + Data[0].ToString();
 			}
