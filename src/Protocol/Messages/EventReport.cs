@@ -224,9 +224,9 @@ namespace HomeAlarm.Protocol.Messages
 
 		public override int GetHashCode()
 		{
-			// Uses only EventCode, a field that Equals also compares, so equal objects always hash
-			// alike.
-			return this.EventCode.GetHashCode();
+			// Uses only EventNumber, the one field that Equals always compares, so equal objects
+			// always hash alike.
+			return this.EventNumber.GetHashCode();
 		}
 	}
 }
