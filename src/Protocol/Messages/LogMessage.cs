@@ -58,9 +58,9 @@ namespace HomeAlarm.Protocol.Messages
 			}
 			set
 			{
-				message = value;
-				// Setting the text also sets Length, which rebuilds the payload. A string longer
-				// than 255 bytes wraps the length byte while all its bytes are still added.
+				// The length byte holds at most 255, so longer text is cut to 255 characters.
+				message = value.Length > 255 ? value.Substring(0, 255) : value;
+				// Setting the text also sets Length, which rebuilds the payload.
 				Length = (byte)Encoding.ASCII.GetByteCount(message);
 			}
 		}
