@@ -62,6 +62,28 @@ namespace HomeAlarm.Tests
         }
 
         [Fact]
+        public void UserCodeBoxTakesNoMoreDigitsThanTheCodeLength()
+        {
+            UseFreshDataFolder();
+            MainForm form = ShowMainForm();
+            var client = new Client(1);
+            AddAndOpen(form, client);
+            Call(form, "ibUsers_Click", null, EventArgs.Empty);
+            Call(form, "ibAdd_Click", null, EventArgs.Empty);
+
+            var users = (UserTable)Field(form, "userTable");
+            ushort id = client.Users.Elements.Single().ID;
+            Control code = Cell(users, 2, id);
+            // One digit too many for the new client's four-digit codes, typed one at a time.
+            foreach (char digit in "24680")
+                code.Text += digit;
+
+            Assert.Empty(AnswerMessageBoxes(() => users.OnDataChanged(code, EventArgs.Empty)));
+            Assert.Equal("2468", ((User)client.Users.GetElementByIndex(id)).Password.ToString());
+            form.Close();
+        }
+
+        [Fact]
         public void PGMIsAddedEditedAndRemoved()
         {
             UseFreshDataFolder();

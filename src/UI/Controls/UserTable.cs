@@ -201,7 +201,7 @@ namespace HomeAlarm.UI.Controls
             CMaskedTextBox maskPassword = (CMaskedTextBox) this.GetControlFromPosition(++col, row);
             if(maskPassword == null)
             {
-                maskPassword = this.AddMaskedTextBox(String.Format("tbUserPassword{0}", el.ID), col, row, 6);
+                maskPassword = this.AddMaskedTextBox(String.Format("tbUserPassword{0}", el.ID), col, row, ((Users)this.dataManager).PasswordLength);
             }
             maskPassword.Text = el.Password.ToString();
 
