@@ -36,6 +36,7 @@ namespace HomeAlarm.UI.Controls
             if ((dataManager != null) && (dataManager is Keyboards))
             {
                 this.DataChanged -= ((Keyboards)dataManager).table_DataChanged;
+                dataManager.ElementChanged -= UpdateElement;
                 dataManager = null;
             }
         }

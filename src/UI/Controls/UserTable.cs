@@ -50,6 +50,7 @@ namespace HomeAlarm.UI.Controls
             if (this.dataManager != null && this.dataManager is Data.Managers.Users)
             {
                 this.DataChanged -= ((Data.Managers.Users)this.dataManager).table_DataChanged;
+                this.dataManager.ElementChanged -= this.UpdateElement;
                 this.dataManager = null;
             }
         } // Unload
@@ -64,6 +65,9 @@ namespace HomeAlarm.UI.Controls
         { // LoadElements
             this.Create();
             this.dataManager = manager;
+            // Removed first, so that a reload on the same manager (LengthChanged) does not
+            // subscribe twice.
+            this.dataManager.ElementChanged -= this.UpdateElement;
             this.dataManager.ElementChanged += this.UpdateElement;
 
             for (int i = 0; i < this.dataManager.Elements.Count; i++)
@@ -74,6 +78,7 @@ namespace HomeAlarm.UI.Controls
 
             // Subscribed last, so the manager only receives DataChanged raised after the rows
             // exist.
+            this.DataChanged -= manager.table_DataChanged;
             this.DataChanged += manager.table_DataChanged;
         } // LoadElements
         #endregion
