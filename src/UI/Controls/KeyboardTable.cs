@@ -84,8 +84,8 @@ namespace HomeAlarm.UI.Controls
 
         /// <summary>
         /// Builds a new Keyboard from the row's cells. Returns null if the name or ID cell is
-        /// missing, the row ID is 0, or a just-edited keypad ID is rejected. Any exception skips
-        /// UpdateKeyboard and returns the keyboard with only its ID set.
+        /// missing, the row ID is 0, a just-edited keypad ID is rejected, or reading the row
+        /// throws, so the stored keypad is left as it was.
         /// </summary>
         internal Keyboard GetKeyboardData(int row)
         {            
@@ -121,6 +121,7 @@ namespace HomeAlarm.UI.Controls
             }
             catch
             {
+                return null;
             }
 
             return kb;
