@@ -47,7 +47,9 @@ namespace HomeAlarm.UI.Controls
 
             this.dataManager = manager;
             // The manager must be assigned before the rows are built, because the handlers below
-            // read it.
+            // read it. Removed first, so that a reload on the same manager (the summary tab) does
+            // not subscribe twice.
+            this.dataManager.ElementChanged -= UpdateElement;
             this.dataManager.ElementChanged += UpdateElement;
             this.SuspendLayout();
 
@@ -64,6 +66,7 @@ namespace HomeAlarm.UI.Controls
             this.ResumeLayout();
             // Subscribed only after every row is filled. Unload detaches this handler again, but
             // only when the manager is a Keyboards.
+            this.DataChanged -= manager.table_DataChanged;
             this.DataChanged += manager.table_DataChanged;
         }
 

@@ -65,8 +65,8 @@ namespace HomeAlarm.UI.Controls
         { // LoadElements
             this.Create();
             this.dataManager = manager;
-            // Removed first, so that a reload on the same manager (LengthChanged) does not
-            // subscribe twice.
+            // Removed first, so that a reload on the same manager (LengthChanged, the summary tab)
+            // does not subscribe twice.
             this.dataManager.ElementChanged -= this.UpdateElement;
             this.dataManager.ElementChanged += this.UpdateElement;
 
