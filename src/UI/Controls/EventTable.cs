@@ -26,11 +26,10 @@ namespace HomeAlarm.UI.Controls
 
         public void Unload()
         {
-            // Detaches only the DataChanged handler; the ElementChanged subscription made in
-            // LoadElements stays on the manager.
             if(dataManager!=null && dataManager is Events)
             { 
                 DataChanged -= ((Events)dataManager).table_DataChanged;
+                dataManager.ElementChanged -= UpdateElement;
                 dataManager = null;
             }
         }
@@ -44,6 +43,7 @@ namespace HomeAlarm.UI.Controls
             Create();
 
             dataManager = manager;
+            dataManager.ElementChanged -= UpdateElement;
             dataManager.ElementChanged += UpdateElement;
 
             for (int i = 0; i < dataManager.Elements.Count; i++)
@@ -52,6 +52,7 @@ namespace HomeAlarm.UI.Controls
                 UpdateScreen(element);
             }
 
+            DataChanged -= manager.table_DataChanged;
             DataChanged += manager.table_DataChanged;
 
         }

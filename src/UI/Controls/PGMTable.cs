@@ -34,11 +34,11 @@ namespace HomeAlarm.UI.Controls
 
 		public void Unload()
 		{
-			// Detaches the manager's DataChanged handler so the manager does not keep this table
-			// alive; ElementChanged stays attached.
+			// Detaches both handlers so the manager does not keep this table alive.
 			if (dataManager != null && dataManager is PGMs)
 			{
 				this.DataChanged -= ((PGMs)dataManager).table_DataChanged;
+				dataManager.ElementChanged -= new BaseDataManager.ElementChangedDelegate(this.UpdateElement);
 				dataManager = null;
 			}
 		}
@@ -56,6 +56,7 @@ namespace HomeAlarm.UI.Controls
 			Create();
 
 			dataManager = manager;
+			dataManager.ElementChanged -= new BaseDataManager.ElementChangedDelegate(this.UpdateElement);
 			dataManager.ElementChanged += new BaseDataManager.ElementChangedDelegate(this.UpdateElement);
 
 			for (int i = 0; i < dataManager.Elements.Count; i++)
@@ -66,6 +67,7 @@ namespace HomeAlarm.UI.Controls
 
 			// Attached last, after the existing rows are drawn, so the initial fill does not raise
 			// DataChanged into the manager.
+			this.DataChanged -= manager.table_DataChanged;
 			this.DataChanged += manager.table_DataChanged;
 		}
 

@@ -52,6 +52,7 @@ namespace HomeAlarm.UI.Controls
             if (this.dataManager != null && this.dataManager is Data.Managers.Zones)
             {
                 this.DataChanged -= ((Data.Managers.Zones)this.dataManager).table_DataChanged;
+                this.dataManager.ElementChanged -= this.UpdateElement;
                 this.dataManager = null;
             }
         } // Unload
@@ -62,6 +63,7 @@ namespace HomeAlarm.UI.Controls
         { // LoadElements
             this.Create();
             this.dataManager = manager;
+            this.dataManager.ElementChanged -= this.UpdateElement;
             this.dataManager.ElementChanged += this.UpdateElement;
 
             // Layout is suspended while all rows are built, so the panel lays out once at the end.
@@ -79,6 +81,7 @@ namespace HomeAlarm.UI.Controls
             }
             this.ResumeLayout();
 
+            this.DataChanged -= manager.table_DataChanged;
             this.DataChanged += manager.table_DataChanged;
         } // LoadElements
         #endregion

@@ -42,6 +42,7 @@ namespace HomeAlarm.UI.Controls.AccessControl
             if ((dataManager != null) && (dataManager is SoftwareUserManager))
             {
                     DataChanged -= ((SoftwareUserManager)dataManager).table_DataChanged;
+                    dataManager.ElementChanged -= new BaseDataManager.ElementChangedDelegate(UpdateElement);
                     dataManager = null;
             }
         }
@@ -57,7 +58,6 @@ namespace HomeAlarm.UI.Controls.AccessControl
 
             //set handler to existing manager
             dataManager = manager;
-            // This subscription is not removed by Unload, so each reload adds another handler.
             dataManager.ElementChanged += new BaseDataManager.ElementChangedDelegate(UpdateElement);
 
             SuspendLayout();
@@ -155,6 +155,7 @@ namespace HomeAlarm.UI.Controls.AccessControl
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     // On OK the table is rebuilt from the form's manager.
+                    Unload();
                     LoadElements(form.mgr);
                 }
             }

@@ -23,7 +23,7 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
 		}
 
 		/// <summary>
-		/// Detaches the manager's DataChanged handler; call before dropping the table so the
+		/// Detaches the manager's handlers; call before dropping the table so the
 		/// manager no longer gets its events.
 		/// </summary>
 		public void Unload()
@@ -31,18 +31,20 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
 			if (this.dataManager != null && this.dataManager is PartitionTemplateManager)
 			{
 				this.DataChanged -= new CTableLayout.ChangedDelegate(((PartitionTemplateManager)this.dataManager).table_DataChanged);
+				this.dataManager.ElementChanged -= new BaseDataManager.ElementChangedDelegate(this.UpdateElement);
 				this.dataManager = null;
 			}
 		}
 
 		/// <summary>
-		/// Rebuilds the grid from scratch. Each call subscribes UpdateElement and table_DataChanged
-		/// again without removing earlier subscriptions, so calling it repeatedly stacks handlers.
+		/// Rebuilds the grid from scratch. Each call drops the manager's earlier UpdateElement and
+		/// table_DataChanged subscriptions before adding them, so reloading never stacks handlers.
 		/// </summary>
 		internal override void LoadElements(BaseDataManager manager)
 		{
 			this.Create();
 			this.dataManager = manager;
+			this.dataManager.ElementChanged -= new BaseDataManager.ElementChangedDelegate(this.UpdateElement);
 			this.dataManager.ElementChanged += new BaseDataManager.ElementChangedDelegate(this.UpdateElement);
 			this.SuspendLayout();
 			for (int i = 0; i < this.dataManager.Elements.Count; i++)
@@ -52,6 +54,7 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
 			}
 			this.ResumeLayout();
 			// The cast throws if the manager given is not a PartitionTemplateManager.
+			this.DataChanged -= new CTableLayout.ChangedDelegate(((PartitionTemplateManager)this.dataManager).table_DataChanged);
 			this.DataChanged += new CTableLayout.ChangedDelegate(((PartitionTemplateManager)this.dataManager).table_DataChanged);
 		}
 

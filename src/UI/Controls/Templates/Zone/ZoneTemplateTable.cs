@@ -37,10 +37,11 @@ namespace HomeAlarm.UI.Controls.Templates.Zone
         public void Unload()
         {
             // Only a ZoneTemplateManager had table_DataChanged attached by LoadElements, so only
-            // then is there a handler to detach.
+            // then are there handlers to detach.
             if(dataManager!= null && dataManager is ZoneTemplateManager)
             {
                 DataChanged -= (dataManager as ZoneTemplateManager).table_DataChanged;
+                dataManager.ElementChanged -= UpdateElement;
                 dataManager = null;
             }
         }
@@ -48,8 +49,7 @@ namespace HomeAlarm.UI.Controls.Templates.Zone
         {
             Create();
             dataManager = manager;
-            // ElementChanged is subscribed on every load and is not removed in Unload, so loading
-            // twice attaches UpdateElement twice.
+            dataManager.ElementChanged -= UpdateElement;
             dataManager.ElementChanged += UpdateElement;
             // Layout is suspended while rows are added so the panel lays out once at ResumeLayout
             // instead of once per control.
@@ -62,6 +62,7 @@ namespace HomeAlarm.UI.Controls.Templates.Zone
             ResumeLayout();
             // Hooked after the rows are filled, so populating the table does not raise
             // table_DataChanged for every loaded value.
+            DataChanged -= (dataManager as ZoneTemplateManager).table_DataChanged;
             DataChanged += (dataManager as ZoneTemplateManager).table_DataChanged;
         }
         internal bool AddZone(Zone zone, bool wireless)
