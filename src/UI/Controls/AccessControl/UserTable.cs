@@ -158,6 +158,7 @@ namespace HomeAlarm.UI.Controls.AccessControl
                     Unload();
                     LoadElements(form.mgr);
                 }
+                form.Dispose();
             }
         }
 

@@ -142,6 +142,7 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
 				{
 					LoadElements(f.mgr);
 				}
+				f.Dispose();
 			}
 		}
 	}
