@@ -104,6 +104,15 @@ namespace HomeAlarm.Tests
             TestSupport.Call(users, "HandleParameterChange", reply);
 
             Assert.NotNull(users.GetElementByIndex(7));
+
+            // A six-digit code downloaded into a four-digit client keeps its last two digits
+            // when the client's new length reaches the users.
+            users.SetPasswordLength(4);
+            reply.Register = 8;
+            reply.ParameterValue = new List<byte> { 0x13, 0x57, 0x90 };
+            TestSupport.Call(users, "HandleParameterChange", reply);
+            users.SetPasswordLength(6);
+            Assert.Equal("135790", ((User)users.GetElementByIndex(8)).Password.ToString());
         }
 
         [Fact]

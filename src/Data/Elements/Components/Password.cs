@@ -138,9 +138,9 @@ namespace HomeAlarm.Data.Elements.Components
             if (length != len)
             {
                 length = len;
-                // Going to six digits sets the third byte to zero so it no longer reads as filler;
-                // going to four clears the whole password.
-                if (len == 6)
+                // Going to six digits sets a filler third byte to zero so it no longer reads as
+                // filler, and keeps one that holds digits; going to four clears the whole password.
+                if (len == 6 && Value[2] == 0xFF)
                 {
                     Value[2] = 0;
                 }
