@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using HomeAlarm.Data.Elements;
 using HomeAlarm.Data.Managers;
 using HomeAlarm.Properties;
+using HomeAlarm.UI;
 using HomeAlarm.UI.Controls;
 using HomeAlarm.UI.Controls.Client;
 using HomeAlarm.UI.Controls.GeneralConfig;
@@ -34,6 +35,38 @@ namespace HomeAlarm.Tests
             Assert.Equal("Rua das Flores", ((Client)new Clients().Elements.Single()).Address);
             Assert.Equal("Rua das Flores", Cell((ClientTable)Field(form, "clientTable"), 4, 1).Text);
             form.Close();
+        }
+
+        [Fact]
+        public void ClientPanelSaveKeepsTheNameWhenItsBoxIsEmptied()
+        {
+            UseFreshDataFolder();
+            MainForm form = ShowMainForm();
+            AddAndOpen(form, new Client(1) { Name = "Ana", CPF = "111.444.777-35" });
+
+            var panel = (ClientPanel)Field(form, "clientPanel");
+            ((TextBox)Field(panel, "tbName")).Text = "";
+            var said = AnswerMessageBoxes(() => Call(panel, "ibSave_Click", null, EventArgs.Empty));
+
+            Assert.Empty(said);
+            Assert.Equal("Ana", ((Client)new Clients().Elements.Single()).Name);
+            form.Close();
+        }
+
+        [Fact]
+        public void ClientPanelSaveIsEnabledOnceANewClientsDataValidates()
+        {
+            UseFreshDataFolder();
+            using (var dialog = new NewClientForm(1))
+            {
+                var panel = (ClientPanel)Field(dialog, "clientPanel");
+                var name = (TextBox)Field(panel, "tbName");
+                name.Text = "Ana";
+                Call(panel, "TextBox_Leave", name, EventArgs.Empty);
+                ((TextBox)Field(panel, "tbCPF")).Text = "11144477735";
+
+                Assert.True(((Control)Field(panel, "ibSave")).Enabled);
+            }
         }
 
         [Fact]

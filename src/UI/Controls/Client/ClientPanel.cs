@@ -470,13 +470,16 @@ namespace HomeAlarm.UI.Controls.Client
                 ClientSave += client.Update;
             }
 
-            // The save button starts disabled and is enabled only when the loaded data already
-            // validates.
+            // The save button starts enabled only when the loaded data already validates;
+            // OnClientSave checks it again after every change.
             ibSave.Enabled = ValidateAllFields();
         }
 
         private void ibSave_Click(object sender, EventArgs e)
         {
+            // An empty name or an invalid tax number is never stored.
+            if (!ValidateAllFields())
+                return;
             currentClient.Name = tbName.Text;
             currentClient.IsCPF = rbCPF.Checked;
             currentClient.CPF = tbCPF.Text;
@@ -500,10 +503,12 @@ namespace HomeAlarm.UI.Controls.Client
 
 
         /// <summary>
-        /// Raises ClientSave if anything is subscribed. Otherwise it does nothing.
+        /// Enables the save button only while every field validates, then raises ClientSave if
+        /// anything is subscribed.
         /// </summary>
         public void OnClientSave(BaseElement element)
         {
+            ibSave.Enabled = ValidateAllFields();
             if (ClientSave != null)
             {
                 ClientSave(element);
