@@ -41,6 +41,9 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
 
         public void LoadConfig(GeneralConfiguration config)
         {
+            // The configuration loaded before stops receiving this panel's saves.
+            if (this.currentConfig != null)
+                this.ConfigSave -= this.currentConfig.Update;
             this.currentConfig = config;
             this.tbBellCutOffTime.Text = this.currentConfig.BellCutOffTime.ToString();
             this.tbDate.Text = this.currentConfig.Date.ToString();
@@ -82,7 +85,9 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
             this.mctPanicType.Value = this.currentConfig.KeypadPanic.Value;
 
             // The designer items are discarded; the choices come from the configuration's
-            // PasswordLength members.
+            // PasswordLength members. The handler of an earlier load is detached first, so it is
+            // attached once below.
+            this.cbCodeLength.SelectedIndexChanged -= this.cbCodeLength_TextChanged;
             this.cbCodeLength.Items.Clear();
             foreach (string item in this.currentConfig.PasswordLength.Members.Values)
             {
