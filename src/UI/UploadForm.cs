@@ -195,7 +195,16 @@ namespace HomeAlarm.UI
                     {
                         this.remoteProgramming = true;
                     }
-                    this.WriteConfiguration();
+                    // WriteConfiguration sets the progress bar, so it runs on the UI thread. Invoke
+                    // waits for it, so the parameters are queued before EnterConfig is counted off.
+                    if (base.InvokeRequired)
+                    {
+                        base.Invoke(new VoidDelegate(this.WriteConfiguration));
+                    }
+                    else
+                    {
+                        this.WriteConfiguration();
+                    }
                 }
             }
             else if (mode == ConfigCommandMessage.CommandMode.ExitConfigResponse)
