@@ -33,10 +33,10 @@ namespace HomeAlarm.UI.Controls
 
         public void LoadPartition(Data.Elements.Partition partition)
         {
+            // The partition loaded before is detached, so only the shown one updates the panel.
+            Unload();
             currentPartition = partition;
 
-            // A handler is added on every call, so each load of a partition adds one more
-            // subscription to it.
             currentPartition.ElementChanged += new BaseElement.ElementChangedDelegate(currentPartition_ElementChanged);
 
             labelHeader.Text = Strings.Partition + " " + currentPartition.ID;
@@ -69,6 +69,16 @@ namespace HomeAlarm.UI.Controls
                     cbEnable.Visible = false;
                 }
             }
+        }
+
+        /// <summary>
+        /// Stops the loaded partition's changes from reaching this panel; LoadPartition attaches
+        /// the next one.
+        /// </summary>
+        public void Unload()
+        {
+            if (currentPartition != null)
+                currentPartition.ElementChanged -= currentPartition_ElementChanged;
         }
 
         public void SetPartition(Data.Elements.Partition part)

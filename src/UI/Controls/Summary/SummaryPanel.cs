@@ -56,6 +56,8 @@ namespace HomeAlarm.UI.Controls.Summary
             // LoadClient is called again.
             this.generalConfigPanel.Unload();
             this.clientPanel.Unload();
+            this.partitionPanel1.Unload();
+            this.partitionPanel2.Unload();
             this.pgmTable.Unload();
             this.userTable.Unload();
             this.zoneTable.Unload();
