@@ -535,6 +535,9 @@ namespace HomeAlarm
             {
                 // The client is saved first, so the copied file holds the current edits.
                 ActiveClient.Save();
+                // The client's own file already holds them, and is neither deleted nor copied.
+                if (string.Equals(Path.GetFullPath(saveFileDialog.FileName), Path.GetFullPath(ActiveClient.clientFilePath), StringComparison.OrdinalIgnoreCase))
+                    return;
                 // File.Copy without the overwrite flag throws if the target exists, so an existing
                 // file is deleted first.
                 if (File.Exists(saveFileDialog.FileName))
