@@ -332,6 +332,7 @@ namespace HomeAlarm
             ibZones.SetSelected(e.TabPage == tpZone);
             ibGeneralConfig.SetSelected(e.TabPage == tpGeneralConfig);
             ibKeyboard.SetSelected(e.TabPage == tpKeyboard);
+            ibEvents.SetSelected(e.TabPage == tpEvents);
         }
 
         private void ibHome_Click(object sender, EventArgs e)
