@@ -209,7 +209,7 @@ namespace HomeAlarm
             }
             else if (tcClient.SelectedTab == tpZone)
             {
-                ZoneTypeDialog zoneDialog = new ZoneTypeDialog();
+                using (ZoneTypeDialog zoneDialog = new ZoneTypeDialog())
                 if (zoneDialog.ShowDialog() == DialogResult.OK)
                 {
                     if (zoneDialog.Selected == ZoneTypeDialog.Type.Keyboard)

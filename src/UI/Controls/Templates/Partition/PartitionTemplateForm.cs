@@ -69,6 +69,7 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
                 this.mgr.Save();
                 this.partTable.LoadElements(this.mgr);
 			}
+			f.Dispose();
 		}
 
 		protected override void Dispose(bool disposing)
