@@ -69,18 +69,27 @@ namespace HomeAlarm.Tests
             }
         }
 
-        [Fact]
-        public void AddedUserTakesTheCodePartitionAndRightsEditedInItsRow()
+        /// <summary>
+        /// Opens the client in a shown main window and adds one user on its Users tab, as the Add
+        /// button does; gives the user table and the new user's ID.
+        /// </summary>
+        static MainForm AddUser(Client client, out UserTable users, out ushort id)
         {
             UseFreshDataFolder();
             MainForm form = ShowMainForm();
-            var client = new Client(1);
             AddAndOpen(form, client);
             Call(form, "ibUsers_Click", null, EventArgs.Empty);
             Call(form, "ibAdd_Click", null, EventArgs.Empty);
+            users = (UserTable)Field(form, "userTable");
+            id = client.Users.Elements.Single().ID;
+            return form;
+        }
 
-            var users = (UserTable)Field(form, "userTable");
-            ushort id = client.Users.Elements.Single().ID;
+        [Fact]
+        public void AddedUserTakesTheCodePartitionAndRightsEditedInItsRow()
+        {
+            var client = new Client(1);
+            MainForm form = AddUser(client, out UserTable users, out ushort id);
             Cell(users, 2, id).Text = "2580";
             Cell(users, 3, id).Text = Strings.Partition2;
             // Ticking a right raises the checkbox table's ValueChanged, which the table handles
@@ -97,15 +106,8 @@ namespace HomeAlarm.Tests
         [Fact]
         public void UserCodeBoxTakesNoMoreDigitsThanTheCodeLength()
         {
-            UseFreshDataFolder();
-            MainForm form = ShowMainForm();
             var client = new Client(1);
-            AddAndOpen(form, client);
-            Call(form, "ibUsers_Click", null, EventArgs.Empty);
-            Call(form, "ibAdd_Click", null, EventArgs.Empty);
-
-            var users = (UserTable)Field(form, "userTable");
-            ushort id = client.Users.Elements.Single().ID;
+            MainForm form = AddUser(client, out UserTable users, out ushort id);
             Control code = Cell(users, 2, id);
             // One digit too many for the new client's four-digit codes, typed one at a time.
             foreach (char digit in "24680")
