@@ -15,46 +15,46 @@ namespace HomeAlarm.Utils
         {
             // The IV is taken as ASCII bytes and must be the Rijndael block size, 16 bytes by
             // default.
-            byte[] bytes = Encoding.ASCII.GetBytes(initVector);
-            byte[] buffer2 = Encoding.ASCII.GetBytes(saltValue);
-            byte[] buffer3 = Convert.FromBase64String(cipherText);
-            byte[] b = new Rfc2898DeriveBytes(passPhrase, buffer2, passwordIterations).GetBytes(keySize / 8);
-            RijndaelManaged managed = new RijndaelManaged();
-            managed.Mode = CipherMode.CBC;
-            ICryptoTransform transform = managed.CreateDecryptor(b, bytes);
-            MemoryStream stream = new MemoryStream(buffer3);
-            CryptoStream cs = new CryptoStream(stream, transform, CryptoStreamMode.Read);
+            byte[] ivBytes = Encoding.ASCII.GetBytes(initVector);
+            byte[] saltBytes = Encoding.ASCII.GetBytes(saltValue);
+            byte[] cipherBytes = Convert.FromBase64String(cipherText);
+            byte[] keyBytes = new Rfc2898DeriveBytes(passPhrase, saltBytes, passwordIterations).GetBytes(keySize / 8);
+            RijndaelManaged rijndael = new RijndaelManaged();
+            rijndael.Mode = CipherMode.CBC;
+            ICryptoTransform transform = rijndael.CreateDecryptor(keyBytes, ivBytes);
+            MemoryStream stream = new MemoryStream(cipherBytes);
+            CryptoStream cryptoStream = new CryptoStream(stream, transform, CryptoStreamMode.Read);
             // The plaintext is never longer than the ciphertext, so a buffer of that length is
             // enough.
-            byte[] buffer4 = new byte[buffer3.Length];
+            byte[] plainBytes = new byte[cipherBytes.Length];
             // Only one Read is made; the result is decoded up to the returned count.
-            int count = cs.Read(buffer4, 0, buffer4.Length);
+            int count = cryptoStream.Read(plainBytes, 0, plainBytes.Length);
             stream.Close();
-            cs.Close();
+            cryptoStream.Close();
             // Decoded as UTF-8 to match Encrypt's encoding of the plain text.
-            return Encoding.UTF8.GetString(buffer4, 0, count);
+            return Encoding.UTF8.GetString(plainBytes, 0, count);
         }
 
         public static string Encrypt(string plainText, string passPhrase, string saltValue, int passwordIterations, string initVector, int keySize)
         {
-            byte[] bytes = Encoding.ASCII.GetBytes(initVector);
-            byte[] buffer2 = Encoding.ASCII.GetBytes(saltValue);
-            byte[] buffer3 = Encoding.UTF8.GetBytes(plainText);
-            byte[] b = new Rfc2898DeriveBytes(passPhrase, buffer2, passwordIterations).GetBytes(keySize / 8);
-            RijndaelManaged managed = new RijndaelManaged();
-            managed.Mode = CipherMode.CBC;
-            ICryptoTransform transform = managed.CreateEncryptor(b, bytes);
+            byte[] ivBytes = Encoding.ASCII.GetBytes(initVector);
+            byte[] saltBytes = Encoding.ASCII.GetBytes(saltValue);
+            byte[] plainBytes = Encoding.UTF8.GetBytes(plainText);
+            byte[] keyBytes = new Rfc2898DeriveBytes(passPhrase, saltBytes, passwordIterations).GetBytes(keySize / 8);
+            RijndaelManaged rijndael = new RijndaelManaged();
+            rijndael.Mode = CipherMode.CBC;
+            ICryptoTransform transform = rijndael.CreateEncryptor(keyBytes, ivBytes);
             MemoryStream stream = new MemoryStream();
-            CryptoStream stream2 = new CryptoStream(stream, transform, CryptoStreamMode.Write);
-            stream2.Write(buffer3, 0, buffer3.Length);
+            CryptoStream cryptoStream = new CryptoStream(stream, transform, CryptoStreamMode.Write);
+            cryptoStream.Write(plainBytes, 0, plainBytes.Length);
             // Writes the final padded block; without it the last block would be missing from the
             // stream.
-            stream2.FlushFinalBlock();
-            byte[] buffer4 = stream.ToArray();
+            cryptoStream.FlushFinalBlock();
+            byte[] cipherBytes = stream.ToArray();
             stream.Close();
-            stream2.Close();
+            cryptoStream.Close();
             // Output is Base64 so it can be stored as text and passed back to Decrypt.
-            return Convert.ToBase64String(buffer4);
+            return Convert.ToBase64String(cipherBytes);
         }
     }
 }
