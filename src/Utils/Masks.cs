@@ -12,12 +12,12 @@ namespace HomeAlarm.Utils
         /// </summary>
         public static string ExtractMarkers(string value, string[] masks)
         {
-            string str = value;
-            foreach (string str2 in masks)
+            string stripped = value;
+            foreach (string marker in masks)
             {
-                str = str.Replace(str2, "");
+                stripped = stripped.Replace(marker, "");
             }
-            return str;
+            return stripped;
         }
 
         /// <summary>
@@ -27,27 +27,27 @@ namespace HomeAlarm.Utils
         public static string MaskValue(string mask, string value, string[] masks)
         {
             StringBuilder builder = new StringBuilder();
-            int index = 0;
-            int num2 = 0;
-            while ((index < mask.Length) && (num2 < value.Length))
+            int maskIndex = 0;
+            int valueIndex = 0;
+            while ((maskIndex < mask.Length) && (valueIndex < value.Length))
             {
-                if (masks.Contains<string>(mask[index].ToString()))
+                if (masks.Contains<string>(mask[maskIndex].ToString()))
                 {
-                    builder.Append(mask[index]);
-                    index++;
+                    builder.Append(mask[maskIndex]);
+                    maskIndex++;
                 }
                 else
                 {
-                    builder.Append(value[num2]);
-                    index++;
-                    num2++;
+                    builder.Append(value[valueIndex]);
+                    maskIndex++;
+                    valueIndex++;
                 }
             }
             // Leftover value is appended only when at least two characters remain; a single
             // leftover character is dropped.
-            if ((num2 + 1) < value.Length)
+            if ((valueIndex + 1) < value.Length)
             {
-                builder.Append(value.Substring(num2));
+                builder.Append(value.Substring(valueIndex));
             }
             return builder.ToString();
         }
