@@ -17,8 +17,8 @@ namespace HomeAlarm.Utils
                     {
                         return "pt-BR";
                     }
-                    object obj2 = key.GetValue("Language");
-                    return ((obj2 != null) ? obj2.ToString() : "pt-BR");
+                    object language = key.GetValue("Language");
+                    return ((language != null) ? language.ToString() : "pt-BR");
                 }
             }
             set
