@@ -23,9 +23,8 @@ namespace HomeAlarm.Utils
             }
             set
             {
-                RegistryKey key = null;
                 // CreateSubKey opens the key, or creates it when absent, so the first save works.
-                key = Registry.CurrentUser.CreateSubKey(@"Software\Home Alarm ZALLELOR");
+                RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Home Alarm ZALLELOR");
                 key.SetValue("Language", value);
                 key.Close();
             }
