@@ -29,18 +29,18 @@ namespace HomeAlarm.UI.Update
             {
                 // The values are read in order, and a missing one throws at ToString. The catch
                 // then leaves that field and the ones after it at their designer defaults.
-                using (RegistryKey pert = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true))
-                if (null != pert)
+                using (RegistryKey softwareKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true))
+                if (null != softwareKey)
                 {
-                    using (RegistryKey ps = pert.OpenSubKey("ZALLELORHomeAlarm"))
-                    if (null != ps)
+                    using (RegistryKey settingsKey = softwareKey.OpenSubKey("ZALLELORHomeAlarm"))
+                    if (null != settingsKey)
                     {
                         // Setting Checked raises CheckedChanged, which enables the proxy panel to
                         // match.
-                        cbProxy.Checked = Convert.ToBoolean(ps.GetValue("UseProxy").ToString());                        
-                        tbProxy.Text = ps.GetValue("ProxyURL").ToString();
-                        tbPwd.Text = ReadProxyPassword(ps.GetValue("ProxyPassword"));
-                        tbUser.Text = ps.GetValue("ProxyUser").ToString();
+                        cbProxy.Checked = Convert.ToBoolean(settingsKey.GetValue("UseProxy").ToString());                        
+                        tbProxy.Text = settingsKey.GetValue("ProxyURL").ToString();
+                        tbPwd.Text = ReadProxyPassword(settingsKey.GetValue("ProxyPassword"));
+                        tbUser.Text = settingsKey.GetValue("ProxyUser").ToString();
                     }
                 }
             }
@@ -75,20 +75,20 @@ namespace HomeAlarm.UI.Update
         {
             try
             {
-                using (RegistryKey pert = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true))
-                if (null != pert)
+                using (RegistryKey softwareKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true))
+                if (null != softwareKey)
                 {
                     // CreateSubKey creates the key if it is missing. Registry failures are
                     // swallowed so closing the form is never blocked.
-                    using (RegistryKey ps = pert.CreateSubKey("ZALLELORHomeAlarm"))
-                    if (null != ps)
+                    using (RegistryKey settingsKey = softwareKey.CreateSubKey("ZALLELORHomeAlarm"))
+                    if (null != settingsKey)
                     {
-                        ps.SetValue("UseProxy", cbProxy.Checked.ToString());
-                        ps.SetValue("ProxyURL", tbProxy.Text);
+                        settingsKey.SetValue("UseProxy", cbProxy.Checked.ToString());
+                        settingsKey.SetValue("ProxyURL", tbProxy.Text);
                         // Written as binary ciphertext, which ReadProxyPassword tells apart from a
                         // plain string value.
-                        ps.SetValue("ProxyPassword", ProtectedData.Protect(Encoding.UTF8.GetBytes(tbPwd.Text), null, DataProtectionScope.CurrentUser), RegistryValueKind.Binary);
-                        ps.SetValue("ProxyUser", tbUser.Text);
+                        settingsKey.SetValue("ProxyPassword", ProtectedData.Protect(Encoding.UTF8.GetBytes(tbPwd.Text), null, DataProtectionScope.CurrentUser), RegistryValueKind.Binary);
+                        settingsKey.SetValue("ProxyUser", tbUser.Text);
                     }
                 }
             }
