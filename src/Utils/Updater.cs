@@ -78,12 +78,12 @@ namespace HomeAlarm.Utils
         public bool DownloadVersionFile()
         {
             Error = false;
-            bool r =  DownloadFile(RemoteServer + "version.txt");
-            if (r)
+            bool started =  DownloadFile(RemoteServer + "version.txt");
+            if (started)
             {
                 worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(VersionDownloadComplete);
             }
-            return r;
+            return started;
         }
 
         public bool DownloadUpdate()
