@@ -20,33 +20,33 @@ namespace HomeAlarm.Data.Managers
 
         public ushort GetNextAvailableID(ushort min, ushort max)
         {
-            ushort val = min;
+            ushort nextID = min;
 
             foreach (BaseElement element in Elements)
             {
-                if (val == element.ID && element.ID < max)
+                if (nextID == element.ID && element.ID < max)
                 {
                     if (element.MarkedToRemove.Value)
                     {
-                        val = element.ID;
+                        nextID = element.ID;
                         break;
                     }
 
-                    val = (ushort) (element.ID + 1);
+                    nextID = (ushort) (element.ID + 1);
                 }
             }
 
-            if (Elements.Where(element => element.ID == val && element.MarkedToRemove.Value == false).Count() > 0)
+            if (Elements.Where(element => element.ID == nextID && element.MarkedToRemove.Value == false).Count() > 0)
                 return (0xFFFF);
 
-            return val;
+            return nextID;
         }
 
         public BaseElement GetElementByIndex(ushort ID)
         {
-            int id = Elements.FindIndex(el => el.ID == ID);
+            int index = Elements.FindIndex(el => el.ID == ID);
 
-            if (id > -1) return Elements[id];
+            if (index > -1) return Elements[index];
 
             return null;
         }
@@ -60,13 +60,13 @@ namespace HomeAlarm.Data.Managers
             else
             {
                 element.ElementChanged += OnElementChanged;
-                int ix = 0;
+                int index = 0;
                 for (int i = 0; i < Elements.Count; i++)
                 {
                     if (element.ID > Elements[i].ID)
-                        ix = i + 1;
+                        index = i + 1;
                 }
-                Elements.Insert(ix, element);
+                Elements.Insert(index, element);
             }
         }
 
@@ -83,13 +83,13 @@ namespace HomeAlarm.Data.Managers
 
         public void UpdateElement(BaseElement element)
         {
-            int id = Elements.FindIndex(el => el.ID == element.ID);
+            int index = Elements.FindIndex(el => el.ID == element.ID);
 
-            if (id > -1)
+            if (index > -1)
             {
-                Elements[id].ElementChanged -= OnElementChanged;
+                Elements[index].ElementChanged -= OnElementChanged;
                 element.ElementChanged += OnElementChanged;
-                Elements[id] = element;
+                Elements[index] = element;
             }
         }
 
