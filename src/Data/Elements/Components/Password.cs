@@ -111,8 +111,8 @@ namespace HomeAlarm.Data.Elements.Components
             // Digits beyond the configured length are ignored; non-digits are not checked here.
             while (i < value.Length && i < length)
             {
-                byte lownibble = (byte)(value[i] - (byte)'0');
-                Value[i / 2] = lownibble;
+                byte highnibble = (byte)(value[i] - (byte)'0');
+                Value[i / 2] = highnibble;
 
                 i++;
                 if (i >= value.Length)
@@ -121,8 +121,8 @@ namespace HomeAlarm.Data.Elements.Components
                 }
                 else
                 {
-                    byte highnibble = (byte)(value[i] - (byte)'0');
-                    Value[i / 2] = (byte)((Value[i / 2] << 4) + highnibble);
+                    byte lownibble = (byte)(value[i] - (byte)'0');
+                    Value[i / 2] = (byte)((Value[i / 2] << 4) + lownibble);
                 }
                 i++;
             }

@@ -118,17 +118,17 @@ namespace HomeAlarm.Data.Elements.Components
 
             for (int i = 0; i < val.Length && (i / 2) < 10; )
             {
-                byte lown = FromChar(val[i]);
+                byte highnibble = FromChar(val[i]);
 
-                Value[i / 2] = lown;
+                Value[i / 2] = highnibble;
 
                 // An odd-length number gets 0xF in the last low nibble, e.g. "123" packs to 0x12
                 // 0x3F.
                 i++; if (i >= val.Length) { Value[i / 2] = (byte)((Value[i / 2] << 4) + 0x0F); }
                 else
                 {
-                    byte highn = FromChar(val[i]);
-                    Value[i / 2] = (byte)((Value[i / 2] << 4) + highn);
+                    byte lownibble = FromChar(val[i]);
+                    Value[i / 2] = (byte)((Value[i / 2] << 4) + lownibble);
                 }
                 i++;
             }
