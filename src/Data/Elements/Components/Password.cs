@@ -111,7 +111,7 @@ namespace HomeAlarm.Data.Elements.Components
             // Digits beyond the configured length are ignored; non-digits are not checked here.
             while (i < value.Length && i < length)
             {
-                byte highnibble = (byte)(value[i] - (byte)'0');
+                byte highnibble = (byte)(value[i] - '0');
                 Value[i / 2] = highnibble;
 
                 i++;
@@ -121,7 +121,7 @@ namespace HomeAlarm.Data.Elements.Components
                 }
                 else
                 {
-                    byte lownibble = (byte)(value[i] - (byte)'0');
+                    byte lownibble = (byte)(value[i] - '0');
                     Value[i / 2] = (byte)((Value[i / 2] << 4) + lownibble);
                 }
                 i++;
