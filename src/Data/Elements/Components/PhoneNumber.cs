@@ -111,23 +111,21 @@ namespace HomeAlarm.Data.Elements.Components
         }
         public bool FromString(string value)
         {
-            string val = value;
-
             for (int i = 0; i < 10; i++)
                 Value[i] = 0xFF;
 
-            for (int i = 0; i < val.Length && (i / 2) < 10; )
+            for (int i = 0; i < value.Length && (i / 2) < 10; )
             {
-                byte highnibble = FromChar(val[i]);
+                byte highnibble = FromChar(value[i]);
 
                 Value[i / 2] = highnibble;
 
                 // An odd-length number gets 0xF in the last low nibble, e.g. "123" packs to 0x12
                 // 0x3F.
-                i++; if (i >= val.Length) { Value[i / 2] = (byte)((Value[i / 2] << 4) + 0x0F); }
+                i++; if (i >= value.Length) { Value[i / 2] = (byte)((Value[i / 2] << 4) + 0x0F); }
                 else
                 {
-                    byte lownibble = FromChar(val[i]);
+                    byte lownibble = FromChar(value[i]);
                     Value[i / 2] = (byte)((Value[i / 2] << 4) + lownibble);
                 }
                 i++;
