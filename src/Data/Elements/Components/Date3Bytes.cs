@@ -11,7 +11,7 @@ namespace HomeAlarm.Data.Elements.Components
     public class Date3Bytes : UInt24Field
     {
         public Date3Bytes(byte parIndex)
-            : base((UInt32)0, "", parIndex)
+            : base(0, "", parIndex)
         {
             // The regex does not check day against month, so "31/02/24" is accepted.
             Format = @"^((0[1-9])|([1-2][0-9])|(3[0-1]))[/]((0[1-9])|(1[0-2]))[/][0-9]{2}$";

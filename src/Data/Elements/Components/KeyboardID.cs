@@ -11,7 +11,7 @@ namespace HomeAlarm.Data.Elements.Components
     public class KeyboardID : UInt24Field
     {
         public KeyboardID(byte parIndex)
-            : base((UInt32)0, "", parIndex)
+            : base(0, "", parIndex)
         {
             Format = @"^[0-9]{9,10}$";
         }

@@ -8,13 +8,13 @@ namespace HomeAlarm.Data.Elements.Components
     public class Time3Bytes : UInt24Field
     {
         public Time3Bytes(byte parIndex)
-            : base((UInt32)0, "", parIndex)
+            : base(0, "", parIndex)
         {
             Format = @"^(([0-1][0-9])|(2[0-3]))([:][0-5][0-9]){2}$";
         }
 
         public Time3Bytes(byte parIndex, string value)
-            : base((UInt32)0, "", parIndex)
+            : base(0, "", parIndex)
         {
             Format = @"^(([0-1][0-9])|(2[0-3]))([:][0-5][0-9]){2}$";
 
