@@ -28,10 +28,10 @@ namespace HomeAlarm.Data.Elements.Components
             if (!Regex.IsMatch(value, this.Format))
                 return false;
 
-            string[] str = value.Split(':');
+            string[] tokens = value.Split(':');
 
-            ushort h = (ushort)Int32.Parse(str[0]);
-            ushort m = (ushort)Int32.Parse(str[1]);
+            ushort h = (ushort)Int32.Parse(tokens[0]);
+            ushort m = (ushort)Int32.Parse(tokens[1]);
 
             if (h <= 23)
                 this.Value = h;
