@@ -468,13 +468,13 @@ namespace HomeAlarm.Data.Elements
 
             if (version < 0x0A00)
             {
-                ForbiddenMembers.Add(((ParamIndex)ParamIndex.WirelessKeepAliveTime).ToString());
-                ForbiddenMembers.Add(((ParamIndex)ParamIndex.ForcedDialing).ToString());
+                ForbiddenMembers.Add(ParamIndex.WirelessKeepAliveTime.ToString());
+                ForbiddenMembers.Add(ParamIndex.ForcedDialing.ToString());
             }
 
             if (version < 0x0B00)
             {
-                ForbiddenMembers.Add(((ParamIndex)ParamIndex.PeriodicTestDaysInterval).ToString());
+                ForbiddenMembers.Add(ParamIndex.PeriodicTestDaysInterval.ToString());
             }
         }
 
