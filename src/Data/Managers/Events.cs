@@ -198,7 +198,7 @@ namespace HomeAlarm.Data.Managers
             Event ev = (Event)GetElementByIndex(msg.Register);
 			if (ev != null)
 			{
-				((Event)ev).HandleParameterChange(msg);
+				ev.HandleParameterChange(msg);
 			}
         }
         #endregion

@@ -25,7 +25,7 @@ namespace HomeAlarm.Data.Managers
             if (element is Partition)
             {
                 if (element != null)
-                    UpdateElement((Partition)element);
+                    UpdateElement(element);
             }
         }
 
