@@ -48,16 +48,16 @@ namespace HomeAlarm.Data.AccessControl
 
         private SoftwareUser GetElementByName(string name)
         {
-            int ix = -1;
+            int index = -1;
 
             for (int i = 0; i < Elements.Count; i++)
                 if (name == ((SoftwareUser) Elements[i]).Username.Value)
                 {
-                    ix = i;
+                    index = i;
                     break;
                 }
 
-            if (ix > -1) return (SoftwareUser) Elements[ix];
+            if (index > -1) return (SoftwareUser) Elements[index];
 
             return null;
         }
@@ -84,14 +84,14 @@ namespace HomeAlarm.Data.AccessControl
                 return true;
             }
 
-            string Xml = RijndaelSimple.Decrypt(File.ReadAllText(path),
+            string xml = RijndaelSimple.Decrypt(File.ReadAllText(path),
                                                 "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", 2, "IV_PLACEHOLDER16", 128);
-            var sr = new StringReader(Xml);
+            var sr = new StringReader(xml);
 
             XmlReader reader = XmlReader.Create(sr);
 
             var user = new SoftwareUser();
-            string des = "";
+            string section = "";
 
             while (reader.Read())
             {
@@ -108,12 +108,12 @@ namespace HomeAlarm.Data.AccessControl
                             }
                             else
                             {
-                                des = reader.Name;
+                                section = reader.Name;
                             }
                         }
                         break;
                     case XmlNodeType.Text:
-                        if (des == "Enabled") Enabled = bool.Parse(reader.Value);
+                        if (section == "Enabled") Enabled = bool.Parse(reader.Value);
                         break;
                 }
             }
@@ -140,9 +140,9 @@ namespace HomeAlarm.Data.AccessControl
 
             xml.WriteElementString("Enabled", Enabled.ToString());
 
-            foreach (var users in Elements)
+            foreach (var user in Elements)
             {
-                xml = ((SoftwareUser) users).Save(xml);
+                xml = ((SoftwareUser) user).Save(xml);
             }
 
             xml.WriteEndElement();
@@ -170,7 +170,7 @@ namespace HomeAlarm.Data.AccessControl
 
         private void CheckAdmin()
         {
-            bool e = false;
+            bool adminFound = false;
             SoftwareUser u;
 
             foreach (var el in Elements)
@@ -178,12 +178,12 @@ namespace HomeAlarm.Data.AccessControl
                 u = ((SoftwareUser) el);
                 if (u.Admin.Value)
                 {
-                    e = true;
+                    adminFound = true;
                     break;
                 }
             }
 
-            if (!e)
+            if (!adminFound)
             {
                 u = new SoftwareUser();
                 u.Username.Value = "admin";
