@@ -172,7 +172,7 @@ namespace HomeAlarm.Data.Templates
         }
 
         public delegate void ushortDelegate(ushort val);
-        private ushortDelegate ar;
+        private ushortDelegate nameAlreadyExists;
         /// <summary>
         /// Subscribers are changed with compare-and-swap, so concurrent add and remove calls are
         /// not lost. Each loop retries until the field still holds the delegate it read.
@@ -186,9 +186,9 @@ namespace HomeAlarm.Data.Templates
                 ushortDelegate compare;
                 do
                 {
-                    orig = ar;
+                    orig = nameAlreadyExists;
                     ushortDelegate newDel = (ushortDelegate)Delegate.Combine(orig, value);
-                    compare = Interlocked.CompareExchange(ref ar, newDel, orig);
+                    compare = Interlocked.CompareExchange(ref nameAlreadyExists, newDel, orig);
                 }
                 while (!object.ReferenceEquals(compare, orig));
             }
@@ -198,9 +198,9 @@ namespace HomeAlarm.Data.Templates
                 ushortDelegate compare;
                 do
                 {
-                    orig = ar;
+                    orig = nameAlreadyExists;
                     ushortDelegate rmDel = (ushortDelegate)Delegate.Remove(orig, value);
-                    compare = Interlocked.CompareExchange(ref ar, rmDel, orig);
+                    compare = Interlocked.CompareExchange(ref nameAlreadyExists, rmDel, orig);
                 }
                 while (!object.ReferenceEquals(compare, orig));
             }
@@ -211,9 +211,9 @@ namespace HomeAlarm.Data.Templates
         /// </summary>
         public void OnNameExists(ushort val)
         {
-            if(ar !=null)
+            if(nameAlreadyExists !=null)
             {
-                ar(val);
+                nameAlreadyExists(val);
             }
         }
 
