@@ -138,12 +138,12 @@ namespace HomeAlarm.Data.Templates
         /// </summary>
         public bool UpdatePartition(Partition part)
         {
-            Partition p1 = (Partition)GetElementByIndex(part.ID);
-            Partition p2 = (Partition)Elements.Find(el => el.ID != part.ID && (el as Partition).TemplateName.Value == part.TemplateName.Value);
+            Partition existing = (Partition)GetElementByIndex(part.ID);
+            Partition sameName = (Partition)Elements.Find(el => el.ID != part.ID && (el as Partition).TemplateName.Value == part.TemplateName.Value);
 
-            if(p1 ==null)
+            if(existing ==null)
             {
-                if (p2 != null)
+                if (sameName != null)
                 {
                     OnNameExists(part.ID);
 
@@ -157,7 +157,7 @@ namespace HomeAlarm.Data.Templates
             }
             else
             {
-                if (p2 != null && p2.ID != part.ID)
+                if (sameName != null && sameName.ID != part.ID)
                 {
                     OnNameExists(part.ID);
 
