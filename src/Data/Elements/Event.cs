@@ -160,21 +160,21 @@ namespace HomeAlarm.Data.Elements
         /// </summary>
         internal IEnumerable<Protocol.Messages.Message> ReadParameters()
         {
-            List<Protocol.Messages.Message> l = new List<Protocol.Messages.Message>();
+            List<Protocol.Messages.Message> messages = new List<Protocol.Messages.Message>();
 
-            ParameterReadMessage m;
+            ParameterReadMessage message;
 
             foreach (var item in this.Members.Values)
             {
-                m = new ParameterReadMessage();
-                m.Section = SectionType.Event;
-                m.Register = this.ID;
-                m.Parameter = item.ParameterIndex;
+                message = new ParameterReadMessage();
+                message.Section = SectionType.Event;
+                message.Register = this.ID;
+                message.Parameter = item.ParameterIndex;
 
-                l.Add(m);
+                messages.Add(message);
             }
 
-            return l;
+            return messages;
         }
 
         /// <summary>
@@ -183,22 +183,22 @@ namespace HomeAlarm.Data.Elements
         /// </summary>
         public List<Protocol.Messages.Message> WriteParameters()
         {
-            List<Protocol.Messages.Message> l = new List<Protocol.Messages.Message>();
+            List<Protocol.Messages.Message> messages = new List<Protocol.Messages.Message>();
 
-            ParameterWriteMessage m;
+            ParameterWriteMessage message;
 
             foreach (var item in this.Members.Values)
             {
-                m = new ParameterWriteMessage();
-                m.Section = SectionType.Event;
-                m.Register = this.ID;
-                m.Parameter = item.ParameterIndex;
-                m.ParameterValue = item.ToList();
+                message = new ParameterWriteMessage();
+                message.Section = SectionType.Event;
+                message.Register = this.ID;
+                message.Parameter = item.ParameterIndex;
+                message.ParameterValue = item.ToList();
 
-                l.Add(m);
+                messages.Add(message);
             }
 
-            return l;
+            return messages;
         }
         #endregion
     }
