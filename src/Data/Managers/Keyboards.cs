@@ -41,7 +41,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         public XmlReader Load(XmlReader reader)
         {
-            bool flag = false;
+            bool exitLoop = false;
             Keyboard k = new Keyboard();
 
             while (reader.Read())
@@ -64,7 +64,7 @@ namespace HomeAlarm.Data.Managers
 
                         // Nested end tags do not stop the loop. Only the end of the Keyboards
                         // element does.
-                        flag = reader.Name == "Keyboards";
+                        exitLoop = reader.Name == "Keyboards";
                         break;
 
                     case XmlNodeType.Text:
@@ -77,7 +77,7 @@ namespace HomeAlarm.Data.Managers
                         break;
                 }
 
-                if (flag)
+                if (exitLoop)
                 {
                     break;
                 }

@@ -33,7 +33,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         public XmlReader Load(XmlReader reader)
         {
-            bool flag = false;
+            bool exitLoop = false;
             PGM p = new PGM();
 
             while (reader.Read())
@@ -52,7 +52,7 @@ namespace HomeAlarm.Data.Managers
 
                     case XmlNodeType.EndElement:
 
-                        flag = reader.Name == "PGMs";
+                        exitLoop = reader.Name == "PGMs";
                         break;
 
                     case XmlNodeType.Text:
@@ -65,7 +65,7 @@ namespace HomeAlarm.Data.Managers
                         break;
                 }
 
-                if (flag)
+                if (exitLoop)
                 {
                     break;
                 }

@@ -36,7 +36,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         public XmlReader Load(XmlReader reader)
         {
-            bool flag = false;
+            bool exitLoop = false;
             Partition p = new Partition();
 
             while (reader.Read())
@@ -54,7 +54,7 @@ namespace HomeAlarm.Data.Managers
 
                     case XmlNodeType.EndElement:
 
-                        flag = reader.Name == "Partitions";
+                        exitLoop = reader.Name == "Partitions";
                         break;
 
                     case XmlNodeType.Text:
@@ -67,7 +67,7 @@ namespace HomeAlarm.Data.Managers
                         break;
                 }
 
-                if (flag)
+                if (exitLoop)
                 {
                     break;
                 }

@@ -109,7 +109,7 @@ namespace HomeAlarm.Data.Managers
         public XmlReader Load(XmlReader reader)
         {
 
-            bool flag = false;
+            bool exitLoop = false;
             User u = new User(PasswordLength);
 
             while (reader.Read())
@@ -129,7 +129,7 @@ namespace HomeAlarm.Data.Managers
 
                     case XmlNodeType.EndElement:
 
-                        flag = reader.Name == "Users";
+                        exitLoop = reader.Name == "Users";
                         break;
 
                     case XmlNodeType.Text:
@@ -142,7 +142,7 @@ namespace HomeAlarm.Data.Managers
                         break;
                 }
 
-                if (flag)
+                if (exitLoop)
                 {
                     break;
                 }
@@ -240,17 +240,17 @@ namespace HomeAlarm.Data.Managers
                     // first PasswordLength/2 bytes that the panel sent means the slot is empty.
                     if (msg.ParameterValue.Count == 2 || msg.ParameterValue.Count == 3)
                     {
-                        bool flag = true;
+                        bool passwordSet = true;
                         for (int i = 0; i < PasswordLength / 2 && i < msg.ParameterValue.Count; i++)
                         {
                             if (msg.ParameterValue[i] == 0xFF)
                             {
-                                flag = false;
+                                passwordSet = false;
                                 break;
                             }
                         }
 
-                        if (flag)
+                        if (passwordSet)
                         {
                             user = new User(msg.Register, PasswordLength);
                             user.HandleParameterChange(msg);

@@ -155,7 +155,7 @@ namespace HomeAlarm.Data.Managers
         public XmlReader Load(XmlReader reader)
         {
 
-            bool flag = false;
+            bool exitLoop = false;
             Zone z = new Zone();
 
             while (reader.Read())
@@ -175,7 +175,7 @@ namespace HomeAlarm.Data.Managers
 
                     case XmlNodeType.EndElement:
 
-                        flag = reader.Name == "Zones";
+                        exitLoop = reader.Name == "Zones";
                         break;
 
                     case XmlNodeType.Text:
@@ -188,7 +188,7 @@ namespace HomeAlarm.Data.Managers
                         break;
                 }
 
-                if (flag)
+                if (exitLoop)
                 {
                     break;
                 }
