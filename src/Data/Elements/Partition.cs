@@ -314,7 +314,7 @@ namespace HomeAlarm.Data.Elements
         /// </summary>
         private void WorkAroundDownloadParameterIfNecessary(ParameterReadResponseMessage param)
         {
-            if (param.Parameter == 3 || param.Parameter == 4 || param.Parameter == 5)      // entry delay and exit delay
+            if (param.Parameter == (byte)ParamIndex.EntryDelayTime1 || param.Parameter == (byte)ParamIndex.EntryDelayTime2 || param.Parameter == (byte)ParamIndex.ExitDelayTime)      // entry delay and exit delay
             {
                 if (param.ParameterLength == 1)
                 {
@@ -357,7 +357,7 @@ namespace HomeAlarm.Data.Elements
         {
 
 
-            if (param.Parameter == 3 || param.Parameter == 4 || param.Parameter == 5)      // entry delay and exit delay
+            if (param.Parameter == (byte)ParamIndex.EntryDelayTime1 || param.Parameter == (byte)ParamIndex.EntryDelayTime2 || param.Parameter == (byte)ParamIndex.ExitDelayTime)      // entry delay and exit delay
             {
                 if (param.ParameterLength == 1)
                 {
