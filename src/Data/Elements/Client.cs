@@ -341,12 +341,12 @@ namespace HomeAlarm.Data.Elements
         }
         internal List<Message> FindUserZonePGMKeyboards()
         {
-            List<Message> Messages = new List<Message>();
-            Messages.AddRange(Users.Find());
-            Messages.AddRange(Zones.Find());
-            Messages.AddRange(PGMs.Find());
-            Messages.AddRange(Keyboards.Find());
-            return Messages;
+            List<Message> messages = new List<Message>();
+            messages.AddRange(Users.Find());
+            messages.AddRange(Zones.Find());
+            messages.AddRange(PGMs.Find());
+            messages.AddRange(Keyboards.Find());
+            return messages;
         }
         internal List<Message> ReadParameters()
         {
