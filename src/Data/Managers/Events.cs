@@ -208,11 +208,11 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         public bool CheckContactID(string code, ushort id)
         {
-            UInt16Field cd = new UInt16Field(0);
-            if (!cd.FromString(code))
+            UInt16Field parsedCode = new UInt16Field(0);
+            if (!parsedCode.FromString(code))
                 return false;
 
-            return IsValidContactID(cd.Value, id);
+            return IsValidContactID(parsedCode.Value, id);
         }
 
         /// <summary>
@@ -242,14 +242,14 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         public ushort GetElementUsingDefaultCode(ushort id)
         {
-            ushort cd = DefaultCodeByID(id);
+            ushort defaultCode = DefaultCodeByID(id);
 
-            if (cd == 0)
+            if (defaultCode == 0)
                 return 0;
 
             foreach (BaseElement e in Elements)
             {
-                if (((Event)e).ContactIDCode.Value == cd && e.ID != id)
+                if (((Event)e).ContactIDCode.Value == defaultCode && e.ID != id)
                     return e.ID;
             }
 
