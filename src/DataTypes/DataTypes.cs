@@ -45,12 +45,12 @@ namespace HomeAlarm.DataTypes
 
         public List<byte> ToList()
         {
-            List<byte> l = new List<byte>();
+            List<byte> list = new List<byte>();
 
-            foreach (byte b_ in ToArray())
-                l.Add(b_);
+            foreach (byte b in ToArray())
+                list.Add(b);
 
-            return l;
+            return list;
         }
 
         public byte[] ToArray()
