@@ -111,16 +111,16 @@ namespace HomeAlarm.Data.AccessControl
                         else if (tag == "VisibleClients")
                         {
                             VisibleClients = new List<ushort>();
-                            var l = reader.Value.Split(',');
-                            ushort clid;
-                            foreach (string s in l)
+                            var ids = reader.Value.Split(',');
+                            ushort clientID;
+                            foreach (string s in ids)
                             {
                                 if (s != "")
                                 {
-                                    clid = 0;
-                                    if (ushort.TryParse(s, out clid))
+                                    clientID = 0;
+                                    if (ushort.TryParse(s, out clientID))
                                     {
-                                        VisibleClients.Add(clid);
+                                        VisibleClients.Add(clientID);
                                     }
                                 }
                             }
@@ -145,12 +145,12 @@ namespace HomeAlarm.Data.AccessControl
             writer.WriteElementString("PasswordHash", PasswordHash.ToString());
             writer.WriteElementString("DateOfBirth", DateOfBirth.ToString());
             writer.WriteElementString("Admin", Admin.ToString());
-            string str = "";
+            string ids = "";
             foreach (ushort id in VisibleClients)
             {
-                str += id.ToString() + ",";
+                ids += id.ToString() + ",";
             }
-            writer.WriteElementString("VisibleClients", str);
+            writer.WriteElementString("VisibleClients", ids);
             writer.WriteEndElement();
 
             return writer;
