@@ -92,14 +92,14 @@ namespace HomeAlarm.Data.Templates
             writer.Close();
 
             string file = Constants.configPath + "zonem.zallelor";
-            string old = string.Format("{0}\\backup_zone.zallelor", Constants.configPath);
+            string backup = string.Format("{0}\\backup_zone.zallelor", Constants.configPath);
 
             // The current file is copied to the backup before deletion, so a crash between
             // deleting and writing leaves a copy on disk; a backup left by such a crash is
             // overwritten.
             if (File.Exists(file))
             {
-                File.Copy(file, old, true);
+                File.Copy(file, backup, true);
                 File.Delete(file);
             }
 
@@ -107,8 +107,8 @@ namespace HomeAlarm.Data.Templates
             File.AppendAllText(file, RijndaelSimple.Encrypt(buffer.ToString(), "PASSPHRASE_HERE", "SALT_HERE", 2, "INIT_VECTOR_0001", 128));
 
             // The backup is removed only after the new file has been written.
-            if (File.Exists(old))
-                File.Delete(old);
+            if (File.Exists(backup))
+                File.Delete(backup);
 
             return true;
         }
