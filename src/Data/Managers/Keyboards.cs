@@ -25,9 +25,9 @@ namespace HomeAlarm.Data.Managers
         {
             if (table is KeyboardTable)
             {
-                Keyboard d = (table as KeyboardTable).GetKeyboardData(id);
-                if (d != null)
-                    AddElement(d);
+                Keyboard keyboard = (table as KeyboardTable).GetKeyboardData(id);
+                if (keyboard != null)
+                    AddElement(keyboard);
             }
         }
 
