@@ -116,15 +116,15 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         internal bool CheckIfSensorIDExists(ushort id, string sensorID)
         {
-            ZoneSensorID szid = new ZoneSensorID(0);
-            if (szid.FromString(sensorID))
+            ZoneSensorID parsedID = new ZoneSensorID(0);
+            if (parsedID.FromString(sensorID))
             {
                 foreach (BaseElement z in Elements)
                 {
                     Zone zn = z as Zone;
                     if (zn.IsWireless && zn.ID != id)
                     {
-                        if (zn.SensorID.Value == szid.Value && szid.Value != 0)
+                        if (zn.SensorID.Value == parsedID.Value && parsedID.Value != 0)
                             return false;
                     }
                 }
