@@ -27,7 +27,7 @@ namespace HomeAlarm.Data.Elements
                 // Recreates the entry if Members lost it, so the getter never throws; the
                 // constructor normally adds it first.
                 if (!Members.ContainsKey(ParamIndex.SubscriberID.ToString()))
-                    Members.Add(ParamIndex.SubscriberID.ToString(), new UInt16Field(0, @"^[.]*$", 9, 16));
+                    Members.Add(ParamIndex.SubscriberID.ToString(), new UInt16Field(0, @"^[.]*$", (byte)ParamIndex.SubscriberID, 16));
                 return (UInt16Field)Members[ParamIndex.SubscriberID.ToString()];
             }
             set
@@ -41,7 +41,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(ParamIndex.Date.ToString()))
-                    Members.Add(ParamIndex.Date.ToString(), new Date3Bytes(15));
+                    Members.Add(ParamIndex.Date.ToString(), new Date3Bytes((byte)ParamIndex.Date));
                 return (Date3Bytes)Members[ParamIndex.Date.ToString()];
             }
             set
@@ -55,7 +55,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(ParamIndex.Time.ToString()))
-                    Members.Add(ParamIndex.Time.ToString(), new Time3Bytes(16));
+                    Members.Add(ParamIndex.Time.ToString(), new Time3Bytes((byte)ParamIndex.Time));
                 return (Time3Bytes)Members[ParamIndex.Time.ToString()];
             }
             set
@@ -69,7 +69,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(ParamIndex.PasswordLength.ToString()))
-                    Members.Add(ParamIndex.PasswordLength.ToString(), new PasswordLength(10));
+                    Members.Add(ParamIndex.PasswordLength.ToString(), new PasswordLength((byte)ParamIndex.PasswordLength));
                 return (PasswordLength)Members[ParamIndex.PasswordLength.ToString()];
             }
             set
@@ -83,7 +83,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(ParamIndex.KeypadPanic.ToString()))
-                    Members.Add(ParamIndex.KeypadPanic.ToString(), new PanicType(11));
+                    Members.Add(ParamIndex.KeypadPanic.ToString(), new PanicType((byte)ParamIndex.KeypadPanic));
                 return (PanicType)Members[ParamIndex.KeypadPanic.ToString()];
             }
             set
@@ -99,7 +99,7 @@ namespace HomeAlarm.Data.Elements
                 // This fallback uses a minimum of 0 while the constructor uses 1, so the range
                 // depends on which path created the entry.
                 if (!Members.ContainsKey(ParamIndex.BellCutOffTime.ToString()))
-                    Members.Add(ParamIndex.BellCutOffTime.ToString(), new MinMaxByteType(0, 255, 12, 4));
+                    Members.Add(ParamIndex.BellCutOffTime.ToString(), new MinMaxByteType(0, 255, (byte)ParamIndex.BellCutOffTime, 4));
                 return (MinMaxByteType)Members[ParamIndex.BellCutOffTime.ToString()];
             }
             set
@@ -113,7 +113,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(ParamIndex.SwingerShutdown.ToString()))
-                    Members.Add(ParamIndex.SwingerShutdown.ToString(), new MinMaxByteType(1, 15, 13, 5));
+                    Members.Add(ParamIndex.SwingerShutdown.ToString(), new MinMaxByteType(1, 15, (byte)ParamIndex.SwingerShutdown, 5));
                 return (MinMaxByteType)Members[ParamIndex.SwingerShutdown.ToString()];
             }
             set
@@ -128,7 +128,7 @@ namespace HomeAlarm.Data.Elements
             {
                 // This fallback defaults to false while the constructor defaults to true.
                 if (!Members.ContainsKey(ParamIndex.HornType.ToString()))
-                    Members.Add(ParamIndex.HornType.ToString(), new BoolField(false, 14));
+                    Members.Add(ParamIndex.HornType.ToString(), new BoolField(false, (byte)ParamIndex.HornType));
                 return (BoolField)Members[ParamIndex.HornType.ToString()];
             }
             set
@@ -142,7 +142,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(ParamIndex.WirelessKeepAliveTime.ToString()))
-                    Members.Add(ParamIndex.WirelessKeepAliveTime.ToString(), new Interval(18, 1536));
+                    Members.Add(ParamIndex.WirelessKeepAliveTime.ToString(), new Interval((byte)ParamIndex.WirelessKeepAliveTime, 1536));
                 return (Interval)Members[ParamIndex.WirelessKeepAliveTime.ToString()];
             }
             set
@@ -156,7 +156,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(ParamIndex.ForcedDialing.ToString()))
-                    Members.Add(ParamIndex.ForcedDialing.ToString(), new BoolField(false, 19));
+                    Members.Add(ParamIndex.ForcedDialing.ToString(), new BoolField(false, (byte)ParamIndex.ForcedDialing));
                 return (BoolField)Members[ParamIndex.ForcedDialing.ToString()];
             }
             set
@@ -170,7 +170,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(ParamIndex.PeriodicTestEventTime.ToString()))
-                    Members.Add(ParamIndex.PeriodicTestEventTime.ToString(), new Time3Bytes(17, "12:00:00"));
+                    Members.Add(ParamIndex.PeriodicTestEventTime.ToString(), new Time3Bytes((byte)ParamIndex.PeriodicTestEventTime, "12:00:00"));
                 return (Time3Bytes)Members[ParamIndex.PeriodicTestEventTime.ToString()];
             }
             set
@@ -184,7 +184,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(ParamIndex.PeriodicTestDaysInterval.ToString()))
-                    Members.Add(ParamIndex.PeriodicTestDaysInterval.ToString(), new MinMaxByteType(1, 7, 20, 1));
+                    Members.Add(ParamIndex.PeriodicTestDaysInterval.ToString(), new MinMaxByteType(1, 7, (byte)ParamIndex.PeriodicTestDaysInterval, 1));
                 return (MinMaxByteType)Members[ParamIndex.PeriodicTestDaysInterval.ToString()];
             }
             set
@@ -200,7 +200,7 @@ namespace HomeAlarm.Data.Elements
                 // Phone entries are keyed by PhoneParamIndex names, and their number is a register
                 // in the Phone section rather than a parameter.
                 if (!Members.ContainsKey(PhoneParamIndex.Central1.ToString()))
-                    Members.Add(PhoneParamIndex.Central1.ToString(), new PhoneNumber( 1));
+                    Members.Add(PhoneParamIndex.Central1.ToString(), new PhoneNumber( (byte)PhoneParamIndex.Central1));
                 return (PhoneNumber)Members[PhoneParamIndex.Central1.ToString()];
             }
             set
@@ -214,7 +214,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(PhoneParamIndex.Central2.ToString()))
-                    Members.Add(PhoneParamIndex.Central2.ToString(), new PhoneNumber(2));
+                    Members.Add(PhoneParamIndex.Central2.ToString(), new PhoneNumber((byte)PhoneParamIndex.Central2));
                 return (PhoneNumber)Members[PhoneParamIndex.Central2.ToString()];
             }
             set
@@ -228,7 +228,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(PhoneParamIndex.Modem.ToString()))
-                    Members.Add(PhoneParamIndex.Modem.ToString(), new PhoneNumber(3));
+                    Members.Add(PhoneParamIndex.Modem.ToString(), new PhoneNumber((byte)PhoneParamIndex.Modem));
                 return (PhoneNumber)Members[PhoneParamIndex.Modem.ToString()];
             }
             set
@@ -242,7 +242,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(PhoneParamIndex.Contato1.ToString()))
-                    Members.Add(PhoneParamIndex.Contato1.ToString(), new PhoneNumber(4));
+                    Members.Add(PhoneParamIndex.Contato1.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato1));
                 return (PhoneNumber)Members[PhoneParamIndex.Contato1.ToString()];
             }
             set
@@ -256,7 +256,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(PhoneParamIndex.Contato2.ToString()))
-                    Members.Add(PhoneParamIndex.Contato2.ToString(), new PhoneNumber(5));
+                    Members.Add(PhoneParamIndex.Contato2.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato2));
                 return (PhoneNumber)Members[PhoneParamIndex.Contato2.ToString()];
             }
             set
@@ -270,7 +270,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(PhoneParamIndex.Contato3.ToString()))
-                    Members.Add(PhoneParamIndex.Contato3.ToString(), new PhoneNumber(6));
+                    Members.Add(PhoneParamIndex.Contato3.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato3));
                 return (PhoneNumber)Members[PhoneParamIndex.Contato3.ToString()];
             }
             set
@@ -284,7 +284,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(PhoneParamIndex.Contato4.ToString()))
-                    Members.Add(PhoneParamIndex.Contato4.ToString(), new PhoneNumber(7));
+                    Members.Add(PhoneParamIndex.Contato4.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato4));
                 return (PhoneNumber)Members[PhoneParamIndex.Contato4.ToString()];
             }
             set
@@ -298,7 +298,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!Members.ContainsKey(PhoneParamIndex.Contato5.ToString()))
-                    Members.Add(PhoneParamIndex.Contato5.ToString(), new PhoneNumber(8));
+                    Members.Add(PhoneParamIndex.Contato5.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato5));
                 return (PhoneNumber)Members[PhoneParamIndex.Contato5.ToString()];
             }
             set
@@ -313,29 +313,29 @@ namespace HomeAlarm.Data.Elements
         /// </summary>
         public GeneralConfiguration() : base() 
         {
-            Members.Add(ParamIndex.SubscriberID.ToString(), new UInt16Field( 0, @"^[.]*$", 9, 16));
-            Members.Add(ParamIndex.Date.ToString(), new Date3Bytes(15));
-            Members.Add(ParamIndex.Time.ToString(), new Time3Bytes(16));
-            Members.Add(ParamIndex.PasswordLength.ToString(), new PasswordLength(10));
-            Members.Add(ParamIndex.KeypadPanic.ToString(), new PanicType(11));
+            Members.Add(ParamIndex.SubscriberID.ToString(), new UInt16Field( 0, @"^[.]*$", (byte)ParamIndex.SubscriberID, 16));
+            Members.Add(ParamIndex.Date.ToString(), new Date3Bytes((byte)ParamIndex.Date));
+            Members.Add(ParamIndex.Time.ToString(), new Time3Bytes((byte)ParamIndex.Time));
+            Members.Add(ParamIndex.PasswordLength.ToString(), new PasswordLength((byte)ParamIndex.PasswordLength));
+            Members.Add(ParamIndex.KeypadPanic.ToString(), new PanicType((byte)ParamIndex.KeypadPanic));
             // Bell cut-off ranges from 1 to 255 here; the property fallback allows 0.
-            Members.Add(ParamIndex.BellCutOffTime.ToString(), new MinMaxByteType(1, 255, 12, 4));
-            Members.Add(ParamIndex.SwingerShutdown.ToString(), new MinMaxByteType(1, 15, 13, 5));
+            Members.Add(ParamIndex.BellCutOffTime.ToString(), new MinMaxByteType(1, 255, (byte)ParamIndex.BellCutOffTime, 4));
+            Members.Add(ParamIndex.SwingerShutdown.ToString(), new MinMaxByteType(1, 15, (byte)ParamIndex.SwingerShutdown, 5));
             // Horn type starts true here but false in the property fallback.
-            Members.Add(ParamIndex.HornType.ToString(), new BoolField(true, 14));
-            Members.Add(ParamIndex.WirelessKeepAliveTime.ToString(), new Interval(18, 1536));
-            Members.Add(ParamIndex.ForcedDialing.ToString(), new BoolField(false, 19));
-            Members.Add(ParamIndex.PeriodicTestEventTime.ToString(), new Time3Bytes(17, "12:00:00"));
-            Members.Add(ParamIndex.PeriodicTestDaysInterval.ToString(), new MinMaxByteType(1, 7, 20, 1));
+            Members.Add(ParamIndex.HornType.ToString(), new BoolField(true, (byte)ParamIndex.HornType));
+            Members.Add(ParamIndex.WirelessKeepAliveTime.ToString(), new Interval((byte)ParamIndex.WirelessKeepAliveTime, 1536));
+            Members.Add(ParamIndex.ForcedDialing.ToString(), new BoolField(false, (byte)ParamIndex.ForcedDialing));
+            Members.Add(ParamIndex.PeriodicTestEventTime.ToString(), new Time3Bytes((byte)ParamIndex.PeriodicTestEventTime, "12:00:00"));
+            Members.Add(ParamIndex.PeriodicTestDaysInterval.ToString(), new MinMaxByteType(1, 7, (byte)ParamIndex.PeriodicTestDaysInterval, 1));
 
-            Members.Add(PhoneParamIndex.Central1.ToString(), new PhoneNumber(1));
-            Members.Add(PhoneParamIndex.Central2.ToString(), new PhoneNumber(2));
-            Members.Add(PhoneParamIndex.Modem.ToString(), new PhoneNumber(3));
-            Members.Add(PhoneParamIndex.Contato1.ToString(), new PhoneNumber(4));
-            Members.Add(PhoneParamIndex.Contato2.ToString(), new PhoneNumber(5));
-            Members.Add(PhoneParamIndex.Contato3.ToString(), new PhoneNumber(6));
-            Members.Add(PhoneParamIndex.Contato4.ToString(), new PhoneNumber(7));
-            Members.Add(PhoneParamIndex.Contato5.ToString(), new PhoneNumber(8));
+            Members.Add(PhoneParamIndex.Central1.ToString(), new PhoneNumber((byte)PhoneParamIndex.Central1));
+            Members.Add(PhoneParamIndex.Central2.ToString(), new PhoneNumber((byte)PhoneParamIndex.Central2));
+            Members.Add(PhoneParamIndex.Modem.ToString(), new PhoneNumber((byte)PhoneParamIndex.Modem));
+            Members.Add(PhoneParamIndex.Contato1.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato1));
+            Members.Add(PhoneParamIndex.Contato2.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato2));
+            Members.Add(PhoneParamIndex.Contato3.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato3));
+            Members.Add(PhoneParamIndex.Contato4.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato4));
+            Members.Add(PhoneParamIndex.Contato5.ToString(), new PhoneNumber((byte)PhoneParamIndex.Contato5));
         }
 
         /// <summary>
