@@ -28,7 +28,7 @@ namespace HomeAlarm.Data.Elements
                 // Recreates the member on demand so reads never fail if the member was removed or
                 // replaced.
                 if (!this.Members.ContainsKey(ParamIndex.ContactIDCode.ToString()))
-                    this.Members.Add(ParamIndex.ContactIDCode.ToString(), new UInt16Field(0, "^[0-9]*$", 1));
+                    this.Members.Add(ParamIndex.ContactIDCode.ToString(), new UInt16Field(0, "^[0-9]*$", (byte)ParamIndex.ContactIDCode));
 
 
                 return (UInt16Field)this.Members[ParamIndex.ContactIDCode.ToString()];
@@ -44,7 +44,7 @@ namespace HomeAlarm.Data.Elements
         {
             this.ID = 0xFFFF;
 
-            this.Members.Add(ParamIndex.ContactIDCode.ToString(), new UInt16Field(0, "^[0-9]*$", 1));
+            this.Members.Add(ParamIndex.ContactIDCode.ToString(), new UInt16Field(0, "^[0-9]*$", (byte)ParamIndex.ContactIDCode));
 
             this.Visible = new BoolField(true);
             this.MarkedToRemove = new BoolField(false);

@@ -26,7 +26,7 @@ namespace HomeAlarm.Data.Elements
             get
             {
                 if (!this.Members.ContainsKey(ParamIndex.KeyboardID.ToString()))
-                    this.Members.Add(ParamIndex.KeyboardID.ToString(), new KeyboardID(1));
+                    this.Members.Add(ParamIndex.KeyboardID.ToString(), new KeyboardID((byte)ParamIndex.KeyboardID));
 
                 return (KeyboardID)this.Members[ParamIndex.KeyboardID.ToString()];
             }
@@ -43,7 +43,7 @@ namespace HomeAlarm.Data.Elements
 
             this.Name = new ASCIIField("", "^.*$", 0);
 
-            this.Members.Add(ParamIndex.KeyboardID.ToString(), new KeyboardID(1));
+            this.Members.Add(ParamIndex.KeyboardID.ToString(), new KeyboardID((byte)ParamIndex.KeyboardID));
 
             this.Visible = new BoolField(true);
             this.MarkedToRemove = new BoolField(false);

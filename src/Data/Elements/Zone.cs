@@ -95,7 +95,7 @@ namespace HomeAlarm.Data.Elements
             get 
             {
                 if (!Members.ContainsKey(ParamIndex.SensorID.ToString()))
-                    Members.Add(ParamIndex.SensorID.ToString(), new ZoneSensorID(5));
+                    Members.Add(ParamIndex.SensorID.ToString(), new ZoneSensorID((byte)ParamIndex.SensorID));
                 return (ZoneSensorID)Members[ParamIndex.SensorID.ToString()]; 
             }
             set 
@@ -160,7 +160,7 @@ namespace HomeAlarm.Data.Elements
             Members.Add(ParamIndex.Definition.ToString(), new ZoneDefinition());
             Members.Add(ParamIndex.Attributes.ToString(), new ZoneAttributes());
             Members.Add(ParamIndex.SensorType.ToString(), new ZoneSensorType(IsWireless));
-            Members.Add(ParamIndex.SensorID.ToString(), new ZoneSensorID(5));
+            Members.Add(ParamIndex.SensorID.ToString(), new ZoneSensorID((byte)ParamIndex.SensorID));
 
             Visible = new BoolField(true);
             MarkedToRemove = new BoolField(false);
