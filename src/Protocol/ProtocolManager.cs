@@ -519,66 +519,66 @@ namespace HomeAlarm.Protocol
             {
                 if (resp is ParameterResponseMessage)
                 {
-                    ParameterResponseMessage aux = (ParameterResponseMessage)resp;
+                    ParameterResponseMessage parameterResponse = (ParameterResponseMessage)resp;
                    
-                    this.AppendToParameterLog(aux.ToDebugString());
+                    this.AppendToParameterLog(parameterResponse.ToDebugString());
 
                     // A non-Ok error code stops everything, which empties the queue. It returns
                     // false, so the fast interval is not switched on.
-                    if (aux.ErrorCode != ErrorCodes.Ok)
+                    if (parameterResponse.ErrorCode != ErrorCodes.Ok)
                     {
                         this.Stop();
-                        OnParameterError(new ParameterError(aux));
+                        OnParameterError(new ParameterError(parameterResponse));
                         return false;
                     }
                     else
                     {
-                        if (aux is ParameterReadResponseMessage)
+                        if (parameterResponse is ParameterReadResponseMessage)
                         {
-                            OnParameterChanged(((ParameterReadResponseMessage)aux));
+                            OnParameterChanged((ParameterReadResponseMessage)parameterResponse);
                         }
                     }
                 }
                 else if (resp is ConfigCommandMessage)
                 {
-                    ConfigCommandMessage aux = (ConfigCommandMessage)resp;
+                    ConfigCommandMessage configResponse = (ConfigCommandMessage)resp;
                     // Only enter and exit responses are checked for acceptance; other config
                     // command modes are simply removed as answered.
-                    if (aux.Mode == ConfigCommandMessage.CommandMode.EnterConfigResponse ||
-                        aux.Mode == ConfigCommandMessage.CommandMode.ExitConfigResponse)
+                    if (configResponse.Mode == ConfigCommandMessage.CommandMode.EnterConfigResponse ||
+                        configResponse.Mode == ConfigCommandMessage.CommandMode.ExitConfigResponse)
                     {
-                        if (!aux.CommandAccepted)
+                        if (!configResponse.CommandAccepted)
                         {
                             this.Stop();
-                            OnConfigCommandError(aux.Mode);
+                            OnConfigCommandError(configResponse.Mode);
                         }
                         else
                         {
-                            OnConfigCommandDone(aux.Mode, aux.Device);
+                            OnConfigCommandDone(configResponse.Mode, configResponse.Device);
                         }
                     }
                 }
                 else if (resp is TestCommandResponseMessage)
                 {
-                    TestCommandResponseMessage aux = ((TestCommandResponseMessage)resp);
+                    TestCommandResponseMessage testResponse = (TestCommandResponseMessage)resp;
                     
-                    if (!aux.CommandAccepted)
+                    if (!testResponse.CommandAccepted)
                     {
                         // A rejected firmware version read is still reported as done, with the
                         // version it carries; other rejected test commands stop the queue.
-                        if (aux.Mode == TestCommandResponseMessage.CommandMode.ReadFwVersion)
+                        if (testResponse.Mode == TestCommandResponseMessage.CommandMode.ReadFwVersion)
                         {
-                            OnTestCommandDone(aux.Mode, aux.Version);
+                            OnTestCommandDone(testResponse.Mode, testResponse.Version);
                         }
                         else
                         {
                             this.Stop();
-                            OnTestCommandError(aux.Mode, 0);
+                            OnTestCommandError(testResponse.Mode, 0);
                         }
                     }
                     else
                     {
-                        OnTestCommandDone(aux.Mode, aux.Version);
+                        OnTestCommandDone(testResponse.Mode, testResponse.Version);
                     }
                 }
 
