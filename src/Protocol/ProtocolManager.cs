@@ -683,7 +683,7 @@ namespace HomeAlarm.Protocol
             RequestEvent request = new RequestEvent();
             
             UInt16 eventNumber = 0;
-            Boolean memoryEmty = false;
+            Boolean memoryEmpty = false;
             Boolean complete = false;
 
             List<EventReport> result = new List<EventReport>();
@@ -698,7 +698,7 @@ namespace HomeAlarm.Protocol
 
             try
             {
-                while (!memoryEmty && !complete)
+                while (!memoryEmpty && !complete)
                 {
                     UInt16 currentEventNumber = eventNumber++;
                     request.SQN = SQN++;
@@ -722,9 +722,9 @@ namespace HomeAlarm.Protocol
 
                         if (rsp != null)
                         {
-                            memoryEmty = rsp.EmptyMemory;
+                            memoryEmpty = rsp.EmptyMemory;
                             complete = rsp.EventNumber < currentEventNumber;
-                            if (!memoryEmty && !complete)
+                            if (!memoryEmpty && !complete)
                             {
                                 OnEventReceived(rsp);
                                 result.Add(rsp);
@@ -832,13 +832,13 @@ namespace HomeAlarm.Protocol
         }
 
         /// <summary>
-        /// Sends the data, then resends after each wait that times out, up to attemps sends in all.
-        /// Zero or negative attemps returns null without sending. The result is whatever the
+        /// Sends the data, then resends after each wait that times out, up to attempts sends in all.
+        /// Zero or negative attempts returns null without sending. The result is whatever the
         /// receiver accepted, or null.
         /// </summary>
-        public Message Query (int timeout, int attemps, byte[] data, Receiver<Message> receiver)
+        public Message Query (int timeout, int attempts, byte[] data, Receiver<Message> receiver)
         {
-            if (attemps <= 0)
+            if (attempts <= 0)
                 return null;
     
             do
@@ -846,9 +846,9 @@ namespace HomeAlarm.Protocol
                 // With a closed port nothing is written, but each attempt still waits the full
                 // timeout.
                 this.SendData(data);
-                attemps--;
+                attempts--;
             }
-            while (receiver.Wait(timeout) == false && attemps > 0);
+            while (receiver.Wait(timeout) == false && attempts > 0);
             
             return receiver.Data;
         }
