@@ -53,8 +53,8 @@ namespace HomeAlarm.Protocol.Parser
                 bool messageBegin = false;
                 bool messageEnd = false;
                 bool esc = false;
-                List<byte> bin = new List<byte>();
-                List<byte> bintotal = new List<byte>();
+                List<byte> unescaped = new List<byte>();
+                List<byte> rawFrame = new List<byte>();
 
                 int seek = 0;
                 while (!messageBegin && seek < Buffer.Count) // Discard bytes until message beginning
@@ -70,7 +70,7 @@ namespace HomeAlarm.Protocol.Parser
                     {
                         messageBegin = true;
                         seek++;
-                        bintotal.Add((int)ReceiveStates.Id.BEGIN);
+                        rawFrame.Add((int)ReceiveStates.Id.BEGIN);
                     }
                 }
                 if (!messageBegin) // No message start found
@@ -79,7 +79,7 @@ namespace HomeAlarm.Protocol.Parser
                 while (!messageEnd && seek < Buffer.Count)
                 {
                     byte recv = Buffer[seek++];
-                    bintotal.Add(recv);
+                    rawFrame.Add(recv);
                     
                     if(recv == (int)ReceiveStates.Id.END) /* End of message */
                     {
@@ -98,12 +98,12 @@ namespace HomeAlarm.Protocol.Parser
                         {
                             // This undoes the sender's escaping: a byte b goes over the link as
                             // ESC followed by b ^ 0x40, and a second XOR with 0x40 restores b.
-                            bin.Add((byte)(recv ^ (byte)0x40));
+                            unescaped.Add((byte)(recv ^ (byte)0x40));
                             esc = false;
                         }
                         else
                         {
-                            bin.Add(recv);
+                            unescaped.Add(recv);
                         }
                     }
                 }
@@ -113,20 +113,20 @@ namespace HomeAlarm.Protocol.Parser
                 if (!messageEnd)
                     return;
 
-                AppendToLowLevelLog("[RCV]", bintotal.ToArray());
+                AppendToLowLevelLog("[RCV]", rawFrame.ToArray());
 
                 // Frames this short are logged but dropped, and the loop moves on to the next
                 // frame.
-                if (bin.Count < 2) // Too short to hold a CRC
+                if (unescaped.Count < 2) // Too short to hold a CRC
                     continue;
 
                 // The CRC is the last two unescaped bytes, high byte first; for example, 0x12 0x34
                 // gives 0x1234.
-                UInt16 crc = (UInt16)((bin[bin.Count - 2] << 8) + bin[bin.Count - 1]);
-                bin.RemoveRange(bin.Count - 2, 2);
-                if (crc == PST.Utils.CRC.crcCRC_ccitt(bin.ToArray()))
+                UInt16 crc = (UInt16)((unescaped[unescaped.Count - 2] << 8) + unescaped[unescaped.Count - 1]);
+                unescaped.RemoveRange(unescaped.Count - 2, 2);
+                if (crc == PST.Utils.CRC.crcCRC_ccitt(unescaped.ToArray()))
                 {
-                    Messages.Message msg = Decoder.Decode(bin);
+                    Messages.Message msg = Decoder.Decode(unescaped);
                     if(msg != null)
                         OnEmitData(msg);
                 }
