@@ -98,7 +98,7 @@ namespace HomeAlarm.Protocol.Parser
                         {
                             // This undoes the sender's escaping: a byte b goes over the link as
                             // ESC followed by b ^ 0x40, and a second XOR with 0x40 restores b.
-                            unescaped.Add((byte)(recv ^ (byte)0x40));
+                            unescaped.Add((byte)(recv ^ 0x40));
                             esc = false;
                         }
                         else
@@ -158,7 +158,7 @@ namespace HomeAlarm.Protocol.Parser
                 if ((b == (int)ReceiveStates.Id.ESC) || (b == (int)ReceiveStates.Id.BEGIN) || (b == (int)ReceiveStates.Id.END))
                 {
                     data.Add((int)ReceiveStates.Id.ESC);
-                    data.Add((byte)(b ^ (byte)0x40));
+                    data.Add((byte)(b ^ 0x40));
                 }
                 else
                 {
