@@ -341,7 +341,7 @@ namespace HomeAlarm.Protocol
             return this.MessageQueue.Count;
         }
 
-        private bool SendData(byte[] b)
+        private bool SendData(byte[] frame)
         {
             // OpenSerial and CloseSerial lock on the same string literal, so opening, closing and
             // writing do not interleave.
@@ -353,8 +353,8 @@ namespace HomeAlarm.Protocol
                     {
                         // Returns false without writing when the port is closed; a write failure
                         // stops the manager and reports SerialPortError.
-                        AppendToLowLevelLog("[SND]", b);
-                        this.serialPort.Write(b, 0, b.Length);
+                        AppendToLowLevelLog("[SND]", frame);
+                        this.serialPort.Write(frame, 0, frame.Length);
                         return true;
                     }
                     return false;

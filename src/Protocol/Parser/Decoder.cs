@@ -11,13 +11,13 @@ namespace HomeAlarm.Protocol.Parser
     /// </summary>
     public class Decoder
     {
-        public static Message Decode(List<byte> b)
+        public static Message Decode(List<byte> frame)
         {
             try
             {
                 // The generic message parses the frame first; its Type chooses which typed wrapper
                 // re-parses the application data.
-                Message msg = new Message(b);
+                Message msg = new Message(frame);
                 switch (msg.Type)
                 {
                     case MessageType.Ack:
