@@ -167,9 +167,7 @@ namespace HomeAlarm.Protocol.Messages
 
         public virtual string ToDebugString()
         {
-            string output = "";
-
-            output = base.ToString();
+            string output = base.ToString();
             output += " Mode: " + this.Mode.ToString();
 
             if (this.Data.Count > 0)

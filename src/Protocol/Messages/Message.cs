@@ -213,11 +213,7 @@ namespace HomeAlarm.Protocol.Messages
 
         public override string ToString()
         {
-            string output = "";
-
-            output = this.Type.ToString() + " - SQN: " + SQN.ToString();
-
-            return output;
+            return this.Type.ToString() + " - SQN: " + SQN.ToString();
         }
     }
 }

@@ -239,8 +239,7 @@ namespace HomeAlarm.Protocol.Messages
                 if (Mode == CommandMode.ReadFwVersion && responseCode == 1 && Data.Count >= 2)
                 {
                     // Major version is the upper 8 bits of Version. Minor version is lower 8 bits.
-                    ushort res = (ushort)((Data[0] << 8) + Data[1]);
-                    return res;
+                    return (ushort)((Data[0] << 8) + Data[1]);
                 }
                 else
                     return 0;
