@@ -223,7 +223,7 @@ namespace HomeAlarm.Protocol.Messages
                 if (this.Mode == CommandMode.Ping || this.Mode == CommandMode.EnterTestMode
                     || this.Mode == CommandMode.ExitTestMode || this.Mode == CommandMode.ReadFwVersion)
                 {
-                    return this.Code == (byte)1;
+                    return this.Code == 1;
                 }
                 else
                     return false;
