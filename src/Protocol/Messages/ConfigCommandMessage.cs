@@ -66,14 +66,14 @@ namespace HomeAlarm.Protocol.Messages
                     {
                         // The product number is read from data bytes 1 and 2, big-endian, after
                         // the acceptance byte.
-                        ushort val = (ushort)((this.Data[1] << 8) + this.Data[2]);
+                        ushort productNumber = (ushort)((this.Data[1] << 8) + this.Data[2]);
 
-                        foreach (ushort i in Enum.GetValues(typeof(ProductIdentificationNumber)))
+                        foreach (ushort id in Enum.GetValues(typeof(ProductIdentificationNumber)))
                         {
                             // Values not found in ProductIdentificationNumber give None.
-                            if (i == val)
+                            if (id == productNumber)
                             {
-                                return (ProductIdentificationNumber)i;
+                                return (ProductIdentificationNumber)id;
                             }
                         }
                     }
