@@ -207,19 +207,19 @@ namespace HomeAlarm.Protocol.Messages
 
 		public override bool Equals(object obj)
 		{
-			EventReport obj2 = obj as EventReport;
+			EventReport other = obj as EventReport;
 
 			// Two empty slots with the same event number count as equal whatever their other
 			// fields hold.
-			return obj2 != null &&
-				EventNumber == obj2.EventNumber &&
-				(EmptyMemory && obj2.EmptyMemory ||
-				EventDateTime == obj2.EventDateTime &&
-				EventQualifier == obj2.EventQualifier &&
-				EventCode == obj2.EventCode &&
-				PartitionNumber == obj2.PartitionNumber &&
-				ZoneOrUserNumber == obj2.ZoneOrUserNumber &&
-				CheckSum == obj2.CheckSum);
+			return other != null &&
+				EventNumber == other.EventNumber &&
+				(EmptyMemory && other.EmptyMemory ||
+				EventDateTime == other.EventDateTime &&
+				EventQualifier == other.EventQualifier &&
+				EventCode == other.EventCode &&
+				PartitionNumber == other.PartitionNumber &&
+				ZoneOrUserNumber == other.ZoneOrUserNumber &&
+				CheckSum == other.CheckSum);
 		}
 
 		public override int GetHashCode()
