@@ -190,16 +190,16 @@ namespace HomeAlarm.Protocol.Messages
 		/// <returns></returns>
 		public static byte[] LongToBCD(Endianess endian, long value)
 		{
-			long tmp = value;
+			long remaining = value;
 			List<byte> result = new List<byte>();
 
 			// Zero and negative values give an empty array, and no leading zero byte is ever
 			// produced: 1234 gives {0x12, 0x34} big endian.
-			while (tmp > 0)
+			while (remaining > 0)
 			{
-				byte val = (byte)(tmp % 100);
-				tmp /= 100;
-				result.Add((byte)((((val / 10) << 4) & 0xF0) | ((val % 10) & 0x0F)));
+				byte twoDigits = (byte)(remaining % 100);
+				remaining /= 100;
+				result.Add((byte)((((twoDigits / 10) << 4) & 0xF0) | ((twoDigits % 10) & 0x0F)));
 			}
 
 			return endian == Endianess.BigEndian ? result.AsEnumerable().Reverse().ToArray() : result.ToArray();
