@@ -115,7 +115,7 @@ namespace HomeAlarm.Protocol.Messages
 		{
 			// The number's three digits go into the upper twelve bits as BCD, as parsing reads
 			// them, and the checksum into the low four.
-			ushort ZoneOrUserNumberCheckSum = (ushort)((ZoneOrUserNumber / 100 << 12) | (ZoneOrUserNumber / 10 % 10 << 8) | (ZoneOrUserNumber % 10 << 4) | (CheckSum & 0x0F));
+			ushort zoneOrUserNumberCheckSum = (ushort)((ZoneOrUserNumber / 100 << 12) | (ZoneOrUserNumber / 10 % 10 << 8) | (ZoneOrUserNumber % 10 << 4) | (CheckSum & 0x0F));
 			// Qualifier, code and partition are written as BCD, as parsing reads them.
 			return new byte[]
 			{
@@ -132,8 +132,8 @@ namespace HomeAlarm.Protocol.Messages
 				(byte)(EventCode / 1000 << 4 | EventCode / 100 % 10),
 				(byte)(EventCode / 10 % 10 << 4 | EventCode % 10),
 				(byte)(PartitionNumber / 10 << 4 | PartitionNumber % 10),
-				(byte)((ZoneOrUserNumberCheckSum & 0xFF00) >> 8),
-				(byte)(ZoneOrUserNumberCheckSum & 0xFF)
+				(byte)((zoneOrUserNumberCheckSum & 0xFF00) >> 8),
+				(byte)(zoneOrUserNumberCheckSum & 0xFF)
 			};
 		}
 
