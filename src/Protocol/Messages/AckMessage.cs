@@ -33,7 +33,7 @@ namespace HomeAlarm.Protocol.Messages
         /// This hides Message.ToArray; through a Message reference the base version runs without
         /// rebuilding the payload.
         /// </summary>
-        public List<byte> ToArray()
+        public new List<byte> ToArray()
         {
             BuildApplicationData();
             return base.ToArray();
@@ -42,7 +42,7 @@ namespace HomeAlarm.Protocol.Messages
         /// <summary>
         /// This hides Message.FromArray; through a Message reference ErrorCode is not parsed.
         /// </summary>
-        public void FromArray(List<byte> buffer)
+        public new void FromArray(List<byte> buffer)
         {
             base.FromArray(buffer);
             ParseApplicationData();

@@ -116,13 +116,13 @@ namespace HomeAlarm.Protocol.Messages
             this.Length = (byte)Data.Count;
         }
 
-        public List<byte> ToArray()
+        public new List<byte> ToArray()
         {
             BuildApplicationData();
             return base.ToArray();
         }
 
-        public void FromArray(List<byte> buffer)
+        public new void FromArray(List<byte> buffer)
         {
             base.FromArray(buffer);
             ParseApplicationData();
