@@ -78,7 +78,7 @@ namespace HomeAlarm.UI
             }
         }
 
-        private void ProgressForm_Load(object sender, EventArgs e)
+        private void UploadForm_Load(object sender, EventArgs e)
         {
             this.labelProgress.Text = HomeAlarm.Properties.Strings.ProgressLoading;
         }
@@ -403,7 +403,7 @@ namespace HomeAlarm.UI
             base.Controls.Add(this.pBar);
             base.Name = "UploadForm";
             this.Text = "Progress";
-            base.Load += new EventHandler(this.ProgressForm_Load);
+            base.Load += new EventHandler(this.UploadForm_Load);
             base.Shown += new EventHandler(this.UploadForm_Shown);
             base.ResumeLayout(false);
             base.PerformLayout();
