@@ -85,9 +85,9 @@ namespace HomeAlarm.UI
 
         private void UploadForm_Shown(object sender, EventArgs e)
         {
-            // The HM220RF branch only replaces the ID with the enum's own value; the serial stays
-            // the same in every case.
-            ushort moduleID = 0x96;
+            // The HM220RF branch assigns the same ID and serial again, so both are the same in
+            // every case.
+            ushort moduleID = (ushort) ProductIdentificationNumber.HM220RF;
             uint moduleSerial = 0x3b0;
             if (this.pin == ProductIdentificationNumber.HM220RF)
             {
