@@ -639,7 +639,7 @@ namespace HomeAlarm
 					// template. The ID and name are reset so the template's own values are not
 					// carried into the new zone.
 					Zone tempZone = new Zone(zone);
-					tempZone.ID = 65535;
+					tempZone.ID = ushort.MaxValue;
 					tempZone.Name.Value = "";
 					// The argument order is (zone, wireless, keyboard), the same as the dialog
 					// branches above. A false result means the limit for that zone type is
