@@ -402,7 +402,7 @@ namespace HomeAlarm
                         
                         if (res == DialogResult.OK)
                         {
-                            string warninng = Properties.Strings.UploadComplete;
+                            string warning = Properties.Strings.UploadComplete;
 
                             // Forbidden parameters and events are appended to the message as
                             // comma-separated lists, each ending with ". ". If both lists are
@@ -410,20 +410,20 @@ namespace HomeAlarm
                             var forbiddenParams = ActiveClient.GeneralConfig.ListForbiddenMembers();
                             if (forbiddenParams.Count > 0)
                             {
-                                warninng += Properties.Strings.ForbiddenParameterWriteWarn;
-                                warninng += string.Join(", ", forbiddenParams.ToArray());
-                                warninng += ". ";
+                                warning += Properties.Strings.ForbiddenParameterWriteWarn;
+                                warning += string.Join(", ", forbiddenParams.ToArray());
+                                warning += ". ";
                             }
 
                             var forbiddenEvents = ActiveClient.Events.ListForbiddenEvents();
                             if (forbiddenEvents.Count > 0)
                             {
-                                warninng += Properties.Strings.ForbiddenEventWriteWarn;
-                                warninng += string.Join(", ", forbiddenEvents.ToArray());
-                                warninng += ". ";
+                                warning += Properties.Strings.ForbiddenEventWriteWarn;
+                                warning += string.Join(", ", forbiddenEvents.ToArray());
+                                warning += ". ";
                             }
 
-                            MessageBox.Show(warninng);
+                            MessageBox.Show(warning);
                         }
                         else if (res == DialogResult.Cancel)
                         {
