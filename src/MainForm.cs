@@ -49,7 +49,7 @@ namespace HomeAlarm
             // The template combo is filled at startup as well as on each Enter, so it is never
             // empty before the user first focuses it.
             cbZoneModel_Enter(null, null);
-            zoneTable.ZoneTemplateCreated += new UI.Controls.ZoneTable.ZoneTemplateDelegate(zoneTable_ZoneModelCreated);
+            zoneTable.ZoneTemplateCreated += new UI.Controls.ZoneTable.ZoneTemplateDelegate(zoneTable_ZoneTemplateCreated);
             labelZoneTemplate.Text = Properties.Strings.SelectZoneTemplate;
 
 			partTemplateMgr = new PartitionTemplateManager();
@@ -663,7 +663,7 @@ namespace HomeAlarm
 			}
 		}
 
-		private void zoneTable_ZoneModelCreated(Zone zone)
+		private void zoneTable_ZoneTemplateCreated(Zone zone)
 		{
 			// Templates created from the zone table are saved straight away, so they persist even
 			// if the template dialog is never opened.
