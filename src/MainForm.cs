@@ -581,9 +581,9 @@ namespace HomeAlarm
 
         private void UsersToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            UI.Controls.AccessControl.UserForm userControl = new UI.Controls.AccessControl.UserForm(softUserMgr, clientTable.Manager);
-            userControl.ShowDialog();
-            softUserMgr = userControl.mgr;
+            UI.Controls.AccessControl.UserForm userForm = new UI.Controls.AccessControl.UserForm(softUserMgr, clientTable.Manager);
+            userForm.ShowDialog();
+            softUserMgr = userForm.mgr;
         }
 
         private void tsmiAbout_Click(object sender, EventArgs e)
