@@ -106,15 +106,14 @@ namespace HomeAlarm.UI {
 		}
 
 		/// <summary>
-		/// The parameter hides the field of the same name, so this acts on whichever button is
-		/// passed.
+		/// This acts on whichever button is passed.
 		/// </summary>
-		private void SetEnableButton(Button btnConfigConn, Boolean value) {
+		private void SetEnableButton(Button button, Boolean value) {
 			if (this.InvokeRequired) {
-				this.BeginInvoke(new Action<Button, Boolean>(SetEnableButton), btnConfigConn, value);
+				this.BeginInvoke(new Action<Button, Boolean>(SetEnableButton), button, value);
 				return;
 			}
-			btnConfigConn.Enabled = value;
+			button.Enabled = value;
 		}
 
 		private void ValidateFilePath() {
