@@ -223,7 +223,7 @@ namespace HomeAlarm.UI {
 		/// BeginInvoke helpers. The three buttons stay disabled until the finally block, which
 		/// blocks a second concurrent transfer or a reconfigure mid-download.
 		/// </summary>
-		private void EventsRequester(object _null) {
+		private void EventsRequester(object state) {
 			SetStatusText(Strings.ExportEventsBufferReceiving);
 
 			try {
@@ -231,25 +231,25 @@ namespace HomeAlarm.UI {
 				SetEnableButton(btnTransfer, false);
 				SetEnableButton(btnFilePath, false);
 				protocolManager.EventReceived += new Action<EventReport>(protocolManager_EventReceived);
-				IEnumerable<EventReport> enumerable = protocolManager.GetEventsBuffer();
+				IEnumerable<EventReport> buffer = protocolManager.GetEventsBuffer();
 				EventReport lastEvt = protocolManager.GetLastEvent();
 				// The panel buffer is treated as circular, with an event's EventNumber being its
 				// index in it. If the entry at the last event's index differs from what
 				// GetLastEvent returns, an event arrived during the download, and the export is
 				// aborted rather than saving a mixed buffer.
-				if (!lastEvt.Equals(enumerable.ElementAt((int)lastEvt.EventNumber))) {
+				if (!lastEvt.Equals(buffer.ElementAt((int)lastEvt.EventNumber))) {
 					throw new Exception("Ocorreu algum evento enquanto o buffer era descarregado!");
 				}
 				// This rotates the buffer so the entry after the last event comes first and the
 				// last event comes last. For example, with 256 entries and a last EventNumber of
 				// 10, the order becomes 11..255, then 0..10.
-				enumerable = enumerable.Skip((int)lastEvt.EventNumber + 1).Concat(enumerable.Take((int)lastEvt.EventNumber + 1));
+				buffer = buffer.Skip((int)lastEvt.EventNumber + 1).Concat(buffer.Take((int)lastEvt.EventNumber + 1));
 				SetStatusText(Strings.ExportEventsBufferSavingFile);
 				Int32 i = 0;
 				// Reverse puts the last event first in the file. The counter i numbers rows in
 				// file order, starting at 1.
 				System.IO.File.WriteAllText(txtFilePath.Text,
-					enumerable.Reverse().Aggregate(Strings.ExportEventsBufferCSVHeader + "\r\n", (acc, bEvent) => {
+					buffer.Reverse().Aggregate(Strings.ExportEventsBufferCSVHeader + "\r\n", (acc, bEvent) => {
 						acc = string.Format("{0}\"{1}\";{2};{3};{4};\"{5}\";{6};{7}\r\n",
 							acc,
 							(++i).ToString(),
