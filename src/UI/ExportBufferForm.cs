@@ -237,13 +237,13 @@ namespace HomeAlarm.UI {
 				// index in it. If the entry at the last event's index differs from what
 				// GetLastEvent returns, an event arrived during the download, and the export is
 				// aborted rather than saving a mixed buffer.
-				if (!lastEvt.Equals(buffer.ElementAt((int)lastEvt.EventNumber))) {
+				if (!lastEvt.Equals(buffer.ElementAt(lastEvt.EventNumber))) {
 					throw new Exception("Ocorreu algum evento enquanto o buffer era descarregado!");
 				}
 				// This rotates the buffer so the entry after the last event comes first and the
 				// last event comes last. For example, with 256 entries and a last EventNumber of
 				// 10, the order becomes 11..255, then 0..10.
-				buffer = buffer.Skip((int)lastEvt.EventNumber + 1).Concat(buffer.Take((int)lastEvt.EventNumber + 1));
+				buffer = buffer.Skip(lastEvt.EventNumber + 1).Concat(buffer.Take(lastEvt.EventNumber + 1));
 				SetStatusText(Strings.ExportEventsBufferSavingFile);
 				Int32 i = 0;
 				// Reverse puts the last event first in the file. The counter i numbers rows in
