@@ -292,7 +292,7 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
             this.cbForcedDialing.TabIndex = 63;
             this.cbForcedDialing.Text = "Forced Dialing";
             this.cbForcedDialing.UseVisualStyleBackColor = true;
-            this.cbForcedDialing.CheckedChanged += new System.EventHandler(this.cbForcedRing_CheckedChanged);
+            this.cbForcedDialing.CheckedChanged += new System.EventHandler(this.cbForcedDialing_CheckedChanged);
             // 
             // labelPeriodicTestEventTime
             // 
@@ -520,7 +520,7 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
             this.labelPeriodicTestDaysInterval.Size = new System.Drawing.Size(165, 13);
             this.labelPeriodicTestDaysInterval.TabIndex = 66;
             this.labelPeriodicTestDaysInterval.Text = "Periodic Test Event Days Interval";
-            this.labelPeriodicTestDaysInterval.Click += new System.EventHandler(this.label1_Click);
+            this.labelPeriodicTestDaysInterval.Click += new System.EventHandler(this.labelPeriodicTestDaysInterval_Click);
             // 
             // tbPeriodicTestEventDaysInterval
             // 

@@ -87,7 +87,7 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
             // The designer items are discarded; the choices come from the configuration's
             // PasswordLength members. The handler of an earlier load is detached first, so it is
             // attached once below.
-            this.cbCodeLength.SelectedIndexChanged -= this.cbCodeLength_TextChanged;
+            this.cbCodeLength.SelectedIndexChanged -= this.cbCodeLength_SelectedIndexChanged;
             this.cbCodeLength.Items.Clear();
             foreach (string item in this.currentConfig.PasswordLength.Members.Values)
             {
@@ -98,7 +98,7 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
             this.cbCodeLength.SelectedItem = this.currentConfig.PasswordLength.ToString();
             // SelectedIndexChanged, not TextChanged: Mono raises no TextChanged for a new selection
             // in a drop-down list.
-            this.cbCodeLength.SelectedIndexChanged += this.cbCodeLength_TextChanged;
+            this.cbCodeLength.SelectedIndexChanged += this.cbCodeLength_SelectedIndexChanged;
 
             this.ConfigSave += this.currentConfig.Update;
 
@@ -173,7 +173,7 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
         /// on whether the old length was 6. On Yes, LengthChanged is raised with the new length; on
         /// No, the old value is restored and reselected in the list.
         /// </summary>
-        private void cbCodeLength_TextChanged(object sender, EventArgs e)
+        private void cbCodeLength_SelectedIndexChanged(object sender, EventArgs e)
         {
             // An empty text is ignored so that Items.Clear during loading does not parse a blank
             // length.
@@ -333,7 +333,7 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
             }
         }
 
-        private void cbForcedRing_CheckedChanged(object sender, EventArgs e)
+        private void cbForcedDialing_CheckedChanged(object sender, EventArgs e)
         {
             this.currentConfig.ForcedDialing.Value = this.cbForcedDialing.Checked;
         }
@@ -391,7 +391,7 @@ namespace HomeAlarm.UI.Controls.GeneralConfig
             }
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void labelPeriodicTestDaysInterval_Click(object sender, EventArgs e)
         {
         }
     }
