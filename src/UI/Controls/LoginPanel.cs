@@ -62,10 +62,10 @@ namespace HomeAlarm.UI.Controls
             tbUser.Focus();
         }
 
-        private SoftwareUserDelegate cu = null;
+        private SoftwareUserDelegate loginOkHandlers = null;
 
         /// <summary>
-        /// Handlers are swapped in with CompareExchange. If another thread changed cu between the
+        /// Handlers are swapped in with CompareExchange. If another thread changed the field between the
         /// read and the swap, the loop retries with the new list, so concurrent add and remove
         /// never drop a handler.
         /// </summary>
@@ -77,10 +77,10 @@ namespace HomeAlarm.UI.Controls
                 SoftwareUserDelegate handler;
                 do
                 {
-                    current = this.cu;
+                    current = this.loginOkHandlers;
                     handler = (SoftwareUserDelegate)Delegate.Combine(current, value);
                 }
-                while (current != System.Threading.Interlocked.CompareExchange<SoftwareUserDelegate>(ref this.cu, handler, current));
+                while (current != System.Threading.Interlocked.CompareExchange<SoftwareUserDelegate>(ref this.loginOkHandlers, handler, current));
             }
             remove
             {
@@ -88,18 +88,18 @@ namespace HomeAlarm.UI.Controls
                 SoftwareUserDelegate handler;
                 do
                 {
-                    current = this.cu;
+                    current = this.loginOkHandlers;
                     handler = (SoftwareUserDelegate)Delegate.Remove(current, value);
                 }
-                while (current != System.Threading.Interlocked.CompareExchange<SoftwareUserDelegate>(ref this.cu, handler, current));
+                while (current != System.Threading.Interlocked.CompareExchange<SoftwareUserDelegate>(ref this.loginOkHandlers, handler, current));
             }
         }
 
         public void OnLoginOk(SoftwareUser user)
         {
-            if (cu != null)
+            if (loginOkHandlers != null)
             {
-                cu(user);
+                loginOkHandlers(user);
             }
         }
 
