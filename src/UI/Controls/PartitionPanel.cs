@@ -137,12 +137,12 @@ namespace HomeAlarm.UI.Controls
 
         private void tbEntryDelayTime1_Leave(object sender, EventArgs e)
         {
-            byte c = 0;
+            byte parsed = 0;
             currentPartition.EntryDelayTime1.FromString(tbEntryDelayTime1.Text);
             // FromString may reject or change the typed value, so the stored value is compared
             // with the parsed text. Any mismatch, or text that is not a byte (empty, or above
             // 255), restores the stored value, shows the range error and returns focus to the box.
-            if ((!byte.TryParse(tbEntryDelayTime1.Text, out c) || c != currentPartition.EntryDelayTime1.Value))
+            if ((!byte.TryParse(tbEntryDelayTime1.Text, out parsed) || parsed != currentPartition.EntryDelayTime1.Value))
             {
                 tbEntryDelayTime1.Text = currentPartition.EntryDelayTime1.ToString();
                 MessageBox.Show(Strings.EntryDelayTimeOutOfBounds, Strings.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -151,11 +151,11 @@ namespace HomeAlarm.UI.Controls
         }
         private void tbEntryDelayTime2_Leave(object sender, EventArgs e)
         {
-            byte c = 0;
+            byte parsed = 0;
             currentPartition.EntryDelayTime2.FromString(tbEntryDelayTime2.Text);
             // Same check as entry delay I: a rejected or changed value restores the stored text
             // and keeps focus here.
-            if ((!byte.TryParse(tbEntryDelayTime2.Text, out c) || c != currentPartition.EntryDelayTime2.Value))
+            if ((!byte.TryParse(tbEntryDelayTime2.Text, out parsed) || parsed != currentPartition.EntryDelayTime2.Value))
             {
                 tbEntryDelayTime2.Text = currentPartition.EntryDelayTime2.ToString();
                 MessageBox.Show(Strings.EntryDelayTimeOutOfBounds, Strings.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -164,10 +164,10 @@ namespace HomeAlarm.UI.Controls
         }
         private void tbExitDelayTime_Leave(object sender, EventArgs e)
         {
-            byte c = 0;
+            byte parsed = 0;
             currentPartition.ExitDelayTime.FromString(tbExitDelayTime.Text);
             // Same check as entry delay I, with the exit-delay message.
-            if ((!byte.TryParse(tbExitDelayTime.Text, out c) || c != currentPartition.ExitDelayTime.Value))
+            if ((!byte.TryParse(tbExitDelayTime.Text, out parsed) || parsed != currentPartition.ExitDelayTime.Value))
             {
                 tbExitDelayTime.Text = currentPartition.ExitDelayTime.ToString();
                 MessageBox.Show(Strings.ExitDelayTimeOutOfBounds, Strings.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -201,10 +201,10 @@ namespace HomeAlarm.UI.Controls
         }
         private void tbAutoRearmTime_Leave(object sender, EventArgs e)
         {
-            byte c = 0;
+            byte parsed = 0;
             currentPartition.AutoRearmTime.FromString(tbAutoRearmTime.Text);
             // Same check as entry delay I, with the auto-rearm message.
-            if ((!byte.TryParse(tbAutoRearmTime.Text, out c) || c != currentPartition.AutoRearmTime.Value))
+            if ((!byte.TryParse(tbAutoRearmTime.Text, out parsed) || parsed != currentPartition.AutoRearmTime.Value))
             {
                 tbAutoRearmTime.Text = currentPartition.AutoRearmTime.ToString();
                 MessageBox.Show(Strings.AutoRearmTimeOutOfBounds, Strings.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -213,10 +213,10 @@ namespace HomeAlarm.UI.Controls
         }
         private void tbNoActivityArmTime_Leave(object sender, EventArgs e)
         {
-            byte c = 0;
+            byte parsed = 0;
             currentPartition.NoActivityAutoArmTime.FromString(tbNoActivityArmTime.Text);
             // Same check as entry delay I, with the no-activity message.
-            if ((!byte.TryParse(tbNoActivityArmTime.Text, out c) || c != currentPartition.NoActivityAutoArmTime.Value))
+            if ((!byte.TryParse(tbNoActivityArmTime.Text, out parsed) || parsed != currentPartition.NoActivityAutoArmTime.Value))
             {
                 tbNoActivityArmTime.Text = currentPartition.NoActivityAutoArmTime.ToString();
                 MessageBox.Show(Strings.NoActivityAutoArmTimeOutOfBounds, Strings.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -225,10 +225,10 @@ namespace HomeAlarm.UI.Controls
         }
         private void tbIntelligentZoneTime_Leave(object sender, EventArgs e)
         {
-            byte c = 0;
+            byte parsed = 0;
             currentPartition.IntelligentZoneTime.FromString(tbIntelligentZoneTime.Text);
             // Same check as entry delay I, with the intelligent-zone message.
-            if ((!byte.TryParse(tbIntelligentZoneTime.Text, out c) || c != currentPartition.IntelligentZoneTime.Value))
+            if ((!byte.TryParse(tbIntelligentZoneTime.Text, out parsed) || parsed != currentPartition.IntelligentZoneTime.Value))
             {
                 tbIntelligentZoneTime.Text = currentPartition.IntelligentZoneTime.ToString();
                 MessageBox.Show(Strings.IntelligentZoneTimeOutOfBounds, Strings.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
