@@ -44,11 +44,11 @@ namespace HomeAlarm.UI.Controls
             // The checkbox tables are built only on the first load. Later partitions reuse them,
             // so this assumes every partition has the same arm-mode and bell-ding members.
             if (mctArmModes.Controls.Count == 0)
-                foreach (BoolByteField dp in currentPartition.ArmModes.Members)
-                    mctArmModes.AddCheckbox(dp.Name, dp.Weight);
+                foreach (BoolByteField member in currentPartition.ArmModes.Members)
+                    mctArmModes.AddCheckbox(member.Name, member.Weight);
             if (mctBellDings.Controls.Count == 0)
-                foreach (BoolByteField dp in currentPartition.BellDings.Members)
-                    mctBellDings.AddCheckbox(dp.Name, dp.Weight);
+                foreach (BoolByteField member in currentPartition.BellDings.Members)
+                    mctBellDings.AddCheckbox(member.Name, member.Weight);
 
             // The fields are filled before the enable rules below, so those rules have the last
             // word on cbEnable.
