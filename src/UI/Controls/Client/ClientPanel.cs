@@ -23,7 +23,7 @@ namespace HomeAlarm.UI.Controls.Client
         /// Separator characters removed before masking. They match the marks used in every mask
         /// below.
         /// </summary>
-        private static string[] masks = { "-", ".", "/" };
+        private static string[] markers = { "-", ".", "/" };
         
 
         #region Constructors
@@ -70,12 +70,12 @@ namespace HomeAlarm.UI.Controls.Client
                 string validString = rbCPF.Checked ? "^([0-9]{3}[.]){2}[0-9]{3}[-][0-9]{2}$" : "^[0-9]{2}[.][0-9]{3}[.][0-9]{3}[/][0-9]{4}[-][0-9]{2}$";
                 // Separators are removed and the mask is applied again on every change, so typed
                 // or pasted digits always end up in mask form.
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, masks);
+                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 // The caret is read before Text is replaced, because assigning Text moves it.
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue(mask, tempString, masks);
+                ((CTextBox)sender).Text = Masks.MaskValue(mask, tempString, markers);
 
                 // The caret shifts by however many characters the mask added or removed, so it
                 // stays after the digit just typed. It is clamped to zero when the text shrinks.
@@ -117,11 +117,11 @@ namespace HomeAlarm.UI.Controls.Client
         {
             if (sender is CTextBox)
             { 
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, masks);
+                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue("xxxx-xxxx", tempString, masks);
+                ((CTextBox)sender).Text = Masks.MaskValue("xxxx-xxxx", tempString, markers);
 
                 currentPosition += ((CTextBox)sender).Text.Length - beforeCount;
                 if (currentPosition < 0)
@@ -141,11 +141,11 @@ namespace HomeAlarm.UI.Controls.Client
         {
             if (sender is CTextBox)
             {
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, masks);
+                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue("xx", tempString, masks);
+                ((CTextBox)sender).Text = Masks.MaskValue("xx", tempString, markers);
 
                 currentPosition += ((CTextBox)sender).Text.Length - beforeCount;
                 if (currentPosition < 0)
@@ -165,11 +165,11 @@ namespace HomeAlarm.UI.Controls.Client
         {
             if (sender is CTextBox)
             {
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, masks);
+                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue("xx/xx/xx", tempString, masks);
+                ((CTextBox)sender).Text = Masks.MaskValue("xx/xx/xx", tempString, markers);
 
                 currentPosition += ((CTextBox)sender).Text.Length - beforeCount;
                 if (currentPosition < 0)
@@ -189,11 +189,11 @@ namespace HomeAlarm.UI.Controls.Client
         {
             if (sender is CTextBox)
             {
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, masks);
+                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue("xxxxx-xxx", tempString, masks);
+                ((CTextBox)sender).Text = Masks.MaskValue("xxxxx-xxx", tempString, markers);
 
                 currentPosition += ((CTextBox)sender).Text.Length - beforeCount;
                 if (currentPosition < 0)
@@ -211,7 +211,7 @@ namespace HomeAlarm.UI.Controls.Client
         /// </summary>
         private bool ValidateCPF()
         {
-            string tempString = Masks.ExtractMarkers(tbCPF.Text, masks);
+            string tempString = Masks.ExtractMarkers(tbCPF.Text, markers);
 
             int sum, rest;
             if (rbCPF.Checked)
@@ -520,7 +520,7 @@ namespace HomeAlarm.UI.Controls.Client
 
         /// <summary>
         /// This runs for both radio buttons. The label check makes it act once per switch, and the
-        /// number is cleared because CPF and CNPJ masks differ.
+        /// number is cleared because CPF and CNPJ markers differ.
         /// </summary>
         private void rb_CheckedChanged(object sender, EventArgs e)
         {
