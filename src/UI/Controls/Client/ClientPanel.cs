@@ -70,12 +70,12 @@ namespace HomeAlarm.UI.Controls.Client
                 string validString = rbCPF.Checked ? "^([0-9]{3}[.]){2}[0-9]{3}[-][0-9]{2}$" : "^[0-9]{2}[.][0-9]{3}[.][0-9]{3}[/][0-9]{4}[-][0-9]{2}$";
                 // Separators are removed and the mask is applied again on every change, so typed
                 // or pasted digits always end up in mask form.
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
+                string digits = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 // The caret is read before Text is replaced, because assigning Text moves it.
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue(mask, tempString, markers);
+                ((CTextBox)sender).Text = Masks.MaskValue(mask, digits, markers);
 
                 // The caret shifts by however many characters the mask added or removed, so it
                 // stays after the digit just typed. It is clamped to zero when the text shrinks.
@@ -117,11 +117,11 @@ namespace HomeAlarm.UI.Controls.Client
         {
             if (sender is CTextBox)
             { 
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
+                string digits = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue("xxxx-xxxx", tempString, markers);
+                ((CTextBox)sender).Text = Masks.MaskValue("xxxx-xxxx", digits, markers);
 
                 currentPosition += ((CTextBox)sender).Text.Length - beforeCount;
                 if (currentPosition < 0)
@@ -141,11 +141,11 @@ namespace HomeAlarm.UI.Controls.Client
         {
             if (sender is CTextBox)
             {
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
+                string digits = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue("xx", tempString, markers);
+                ((CTextBox)sender).Text = Masks.MaskValue("xx", digits, markers);
 
                 currentPosition += ((CTextBox)sender).Text.Length - beforeCount;
                 if (currentPosition < 0)
@@ -165,11 +165,11 @@ namespace HomeAlarm.UI.Controls.Client
         {
             if (sender is CTextBox)
             {
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
+                string digits = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue("xx/xx/xx", tempString, markers);
+                ((CTextBox)sender).Text = Masks.MaskValue("xx/xx/xx", digits, markers);
 
                 currentPosition += ((CTextBox)sender).Text.Length - beforeCount;
                 if (currentPosition < 0)
@@ -189,11 +189,11 @@ namespace HomeAlarm.UI.Controls.Client
         {
             if (sender is CTextBox)
             {
-                string tempString = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
+                string digits = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
                 int currentPosition = ((CTextBox)sender).SelectionStart;
                 int beforeCount = ((CTextBox)sender).Text.Length;
 
-                ((CTextBox)sender).Text = Masks.MaskValue("xxxxx-xxx", tempString, markers);
+                ((CTextBox)sender).Text = Masks.MaskValue("xxxxx-xxx", digits, markers);
 
                 currentPosition += ((CTextBox)sender).Text.Length - beforeCount;
                 if (currentPosition < 0)
@@ -211,14 +211,14 @@ namespace HomeAlarm.UI.Controls.Client
         /// </summary>
         private bool ValidateCPF()
         {
-            string tempString = Masks.ExtractMarkers(tbCPF.Text, markers);
+            string digits = Masks.ExtractMarkers(tbCPF.Text, markers);
 
             int sum, rest;
             if (rbCPF.Checked)
             {
                 sum = 0;
                 rest = 0;
-                if (tempString.Length < 11)
+                if (digits.Length < 11)
                 {
                     return false;
                 }
@@ -227,7 +227,7 @@ namespace HomeAlarm.UI.Controls.Client
                 // 111.444.777-35 the sum is 162, 162 % 11 = 8, and 11 - 8 = 3.
                 for (int i = 0; i < 9; i++)
                 {
-                    sum += int.Parse(tempString[i].ToString()) * (10 - i);
+                    sum += int.Parse(digits[i].ToString()) * (10 - i);
                 }
                 sum = 11 - (sum % 11);
                 // A result of 10 or 11 becomes 0, so every check digit stays a single digit.
@@ -239,7 +239,7 @@ namespace HomeAlarm.UI.Controls.Client
                 // and 11 - 6 = 5, which gives "35".
                 for (int i = 0; i < 9; i++)
                 {
-                    rest += int.Parse(tempString[i].ToString()) * (11 - i);
+                    rest += int.Parse(digits[i].ToString()) * (11 - i);
                 }
 
                 rest += 2 * sum;
@@ -248,8 +248,8 @@ namespace HomeAlarm.UI.Controls.Client
                     rest = 0;
 
                 // Both computed digits must match positions 9 and 10 of the stripped string.
-                if (int.Parse(tempString[9].ToString()) == sum &&
-                       int.Parse(tempString[10].ToString()) == rest)
+                if (int.Parse(digits[9].ToString()) == sum &&
+                       int.Parse(digits[10].ToString()) == rest)
                 {
                     return true;
                 }
@@ -262,7 +262,7 @@ namespace HomeAlarm.UI.Controls.Client
                 int[] multiplicador = new int[] { 6, 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 };
                 int soma = 0;
 
-                if (tempString.Length < 14)
+                if (digits.Length < 14)
                     return false;
 
                 // The pre-increment reads multiplicador[i + 1] for digit i, which shifts the
@@ -270,7 +270,7 @@ namespace HomeAlarm.UI.Controls.Client
                 // second table.
                 for (int i = 0; i < 12;)
                 {
-                    soma += int.Parse(tempString[i].ToString()) *
+                    soma += int.Parse(digits[i].ToString()) *
                                             multiplicador[++i];
                 }
 
@@ -281,7 +281,7 @@ namespace HomeAlarm.UI.Controls.Client
 
                 // The first CNPJ check digit is checked before the second is computed, because the
                 // second sum includes digit 12.
-                if (int.Parse(tempString[12].ToString()) != soma)
+                if (int.Parse(digits[12].ToString()) != soma)
                     return false;
 
                 soma = 0;
@@ -289,7 +289,7 @@ namespace HomeAlarm.UI.Controls.Client
                 // 2.
                 for (int i = 0; i < 13; i++)
                 {
-                    soma += int.Parse(tempString[i].ToString()) *
+                    soma += int.Parse(digits[i].ToString()) *
                                                     multiplicador[i];
                 }
 
@@ -297,7 +297,7 @@ namespace HomeAlarm.UI.Controls.Client
                 if (soma >= 10)
                     soma = 0;
 
-                if (int.Parse(tempString[13].ToString()) != soma)
+                if (int.Parse(digits[13].ToString()) != soma)
                     return false;
                 else
                     return true;
