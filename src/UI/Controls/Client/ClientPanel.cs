@@ -483,7 +483,7 @@ namespace HomeAlarm.UI.Controls.Client
             currentClient.Name = tbName.Text;
             currentClient.IsCPF = rbCPF.Checked;
             currentClient.CPF = tbCPF.Text;
-            currentClient.Address = tbAddress.Text; ;
+            currentClient.Address = tbAddress.Text;
             currentClient.AddressCompl = tbAddressCompl.Text;
             currentClient.Number = tbNumber.Text;
             currentClient.Phone = tbPhone.Text;
