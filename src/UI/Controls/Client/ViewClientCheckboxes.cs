@@ -89,8 +89,8 @@ namespace HomeAlarm.UI.Controls.Client
         /// <summary>
         /// Mark checkboxes visible of the desired ids
         /// </summary>
-        /// <param name="Visible">List of the ids that ar to be marked</param>
-        internal void MarkVisible(List<ushort> Visible)
+        /// <param name="visibleIDs">List of the ids that ar to be marked</param>
+        internal void MarkVisible(List<ushort> visibleIDs)
         {
             // Each checkbox is ticked exactly when its row's ID is in the list; IDs in the list
             // with no row are ignored and an empty list unticks all.
@@ -98,7 +98,7 @@ namespace HomeAlarm.UI.Controls.Client
             {
                 if (ctrl is CheckBox)
                 {
-                    ((CheckBox)ctrl).Checked = Visible.Contains(FetchIDFromRow(GetRow(ctrl)));
+                    ((CheckBox)ctrl).Checked = visibleIDs.Contains(FetchIDFromRow(GetRow(ctrl)));
                 }
             }
         }
@@ -110,19 +110,19 @@ namespace HomeAlarm.UI.Controls.Client
         {
             // Result order follows the control collection, not the row order, and is empty when
             // nothing is ticked.
-            List<ushort> Visible = new List<ushort>();
+            List<ushort> marked = new List<ushort>();
             foreach (Control ctrl in this.Controls)
             {
                 if (ctrl is CheckBox)
                 {
                     if (((CheckBox)ctrl).Checked)
                     {
-                        Visible.Add(FetchIDFromRow(GetRow(ctrl)));
+                        marked.Add(FetchIDFromRow(GetRow(ctrl)));
                     }
                 }
             }
 
-            return Visible;
+            return marked;
         }
 
         #endregion
