@@ -282,7 +282,7 @@ namespace HomeAlarm.UI.Controls
             // Row equal to RowStyles.Count means the ID was not found.
             int row=FindRowFromID(id); //new row
 
-            int searchID = row;
+            int endRow = row;
             if (row == RowStyles.Count)
             {
                 //incremental order
@@ -307,7 +307,7 @@ namespace HomeAlarm.UI.Controls
                 RowStyles.Insert(row, new RowStyle(SizeType.AutoSize));
                 // When inserted before the end, existing controls at or below the slot are pushed
                 // down one row.
-                if (row < searchID)//not last row
+                if (row < endRow)//not last row
                 {
                     foreach (Control ctrl in Controls)
                     {
