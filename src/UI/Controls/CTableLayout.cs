@@ -286,7 +286,7 @@ namespace HomeAlarm.UI.Controls
             if (row == RowStyles.Count)
             {
                 //incremental order
-                if (id != 65535)
+                if (id != ushort.MaxValue)
                 {
                     // Starts at 1 to skip the header; the first row whose ID exceeds id receives
                     // the new row.
@@ -450,7 +450,7 @@ namespace HomeAlarm.UI.Controls
         internal int FindRowFromID(int id)
         {
             // A new element (65535) is never looked up, so it always maps to a fresh row.
-            if (id != 65535)//dont lookup for new
+            if (id != ushort.MaxValue)//dont lookup for new
             {
                 for (int i = 1; i < RowStyles.Count; i++)
                 {

@@ -150,7 +150,7 @@ namespace HomeAlarm.UI.Controls
             int column = 0;
             // 65535 is the largest ushort and is treated here as "no ID yet"; the row was already
             // looked up with it, so the row index still comes from the old value.
-            if (client.ID==65535)
+            if (client.ID==ushort.MaxValue)
                 client.ID = dataManager.GetNextAvailableID();
 
             SuspendLayout();
