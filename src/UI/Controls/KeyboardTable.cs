@@ -73,7 +73,7 @@ namespace HomeAlarm.UI.Controls
         internal bool AddNewElement()
         {
             // ushort.MaxValue means no free ID, and the caller then gets false.
-            ushort id = this.dataManager.GetNextAvailableID(1, 4);
+            ushort id = this.dataManager.GetNextAvailableID(((Keyboards)this.dataManager).InitialID, ((Keyboards)this.dataManager).LastID);
             if (id != ushort.MaxValue)
             {
                 this.AddElement(new Keyboard(id));

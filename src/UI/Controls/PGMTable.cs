@@ -75,7 +75,7 @@ namespace HomeAlarm.UI.Controls
 		{
 			// ushort.MaxValue from GetNextAvailableID means no ID was free, and the add is
 			// reported as failed.
-			ushort id = dataManager.GetNextAvailableID(1, 3);
+			ushort id = dataManager.GetNextAvailableID(((PGMs)dataManager).InitialID, ((PGMs)dataManager).LastID);
 			if (id != ushort.MaxValue)
 			{
 				this.AddElement(new PGM(id));
