@@ -236,17 +236,17 @@ namespace HomeAlarm.UI.Controls
         #region events
         
         public delegate void OpenClientDelegate(HomeAlarm.Data.Elements.Client client);
-        private OpenClientDelegate cr;
+        private OpenClientDelegate openClient;
 
         public event OpenClientDelegate OpenClient
         {
             add
             {
-                cr += value;
+                openClient += value;
             }
             remove
             {
-                cr -= value;
+                openClient -= value;
             }
         }
 
@@ -256,9 +256,9 @@ namespace HomeAlarm.UI.Controls
         /// </summary>
         void Open(object sender, EventArgs e)
         {
-            if (this.cr != null)
+            if (this.openClient != null)
                 if (sender is Control)
-                    cr.Invoke((HomeAlarm.Data.Elements.Client)dataManager.GetElementByIndex(FetchIDFromRow(GetRow((Control)sender))));
+                    openClient.Invoke((HomeAlarm.Data.Elements.Client)dataManager.GetElementByIndex(FetchIDFromRow(GetRow((Control)sender))));
         }
         #endregion
     }
