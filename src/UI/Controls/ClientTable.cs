@@ -70,13 +70,13 @@ namespace HomeAlarm.UI.Controls
         /// <summary>
         /// Fill a specified rows of the table
         /// </summary>
-        /// <param name="p">is refresh needed ?</param>
+        /// <param name="showAll">shows every client, not only those in the list</param>
         /// <param name="list">contains the rows to be refreshed</param>
-        internal void Create(bool p, List<ushort> list)
+        internal void Create(bool showAll, List<ushort> list)
         {
             // A true flag rebuilds every row; a false flag still clears the table but redraws only
             // the clients whose IDs are in the list, so all other rows disappear.
-            if (p)
+            if (showAll)
             {
                 Fill();
             }
@@ -87,7 +87,7 @@ namespace HomeAlarm.UI.Controls
                 for (int i = 0; i < dataManager.Elements.Count; i++)
                 {
                     BaseElement element = dataManager.Elements[i];
-                    // Linear search per element; list must not be null when p is false.
+                    // Linear search per element; list must not be null when showAll is false.
                     if (list.Contains(element.ID))
                     {
                         UpdateScreen(element);
