@@ -132,15 +132,15 @@ namespace HomeAlarm.UI.Controls
             }       
             enabled.Checked = e.Enabled;
 
-            CNumericTextBox tbEventCContactID = (CNumericTextBox)GetControlFromPosition(++column, row);
-            if (tbEventCContactID == null)
+            CNumericTextBox tbEventContactID = (CNumericTextBox)GetControlFromPosition(++column, row);
+            if (tbEventContactID == null)
             {
                 // The code box takes at most 4 characters.
-                tbEventCContactID = AddTextBox(string.Format("tbEventContactID{0}", e.ID), column, row, 4);
+                tbEventContactID = AddTextBox(string.Format("tbEventContactID{0}", e.ID), column, row, 4);
             }
-            tbEventCContactID.Text = e.ContactIDCode.ToString();
+            tbEventContactID.Text = e.ContactIDCode.ToString();
             // The code can only be edited while the event is enabled.
-            tbEventCContactID.Enabled = e.Enabled;
+            tbEventContactID.Enabled = e.Enabled;
 
             Label lblName = (Label)GetControlFromPosition(++column, row);
             if (lblName == null)
