@@ -26,10 +26,10 @@ namespace HomeAlarm.UI.Controls.AccessControl
             // Rebuilds from nothing: every row is cleared and the header is added back.
             Clear();
 
-            AddHeaderLabel("lblHeaderPartitionID", Strings.ID, 0);
-            AddHeaderLabel("lblHeaderPartitionName", Strings.Name, 1);
-            AddHeaderLabel("lblHeaderPartitionModify", Strings.Modify, 2);
-            AddHeaderLabel("lblHeaderPartitionRemove", Strings.Remove, 3);
+            AddHeaderLabel("lblHeaderUserID", Strings.ID, 0);
+            AddHeaderLabel("lblHeaderUserName", Strings.Name, 1);
+            AddHeaderLabel("lblHeaderUserModify", Strings.Modify, 2);
+            AddHeaderLabel("lblHeaderUserRemove", Strings.Remove, 3);
         }
 
         /// <summary>
