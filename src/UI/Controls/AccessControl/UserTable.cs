@@ -61,11 +61,11 @@ namespace HomeAlarm.UI.Controls.AccessControl
             dataManager.ElementChanged += new BaseDataManager.ElementChangedDelegate(UpdateElement);
 
             SuspendLayout();
-            for (   int collectionCount = 0;
-                    collectionCount < dataManager.Elements.Count;
-                    collectionCount++)
+            for (   int i = 0;
+                    i < dataManager.Elements.Count;
+                    i++)
             {
-                BaseElement item = dataManager.Elements[collectionCount];
+                BaseElement item = dataManager.Elements[i];
                 // AddRow keeps rows in ID order whatever the collection order.
                 UpdateScreen(item, AddRow(item.ID));
             }
