@@ -164,7 +164,7 @@ namespace HomeAlarm.UI.Controls
             IDTextBox tbKeyboardSensorID = (IDTextBox)GetControlFromPosition(++position, row);
             if (tbKeyboardSensorID == null)
             {
-                tbKeyboardSensorID = AddSensorIDTextBox("tbZoneSensorID" + kb.ID, position, row);
+                tbKeyboardSensorID = AddSensorIDTextBox("tbKeyboardSensorID" + kb.ID, position, row);
                 tbKeyboardSensorID.Width = 90;
                 tbKeyboardSensorID.RegExNoMatch += IDMismatch;
                 tbKeyboardSensorID.InvalidVerifier += InvalidVerifier;
