@@ -151,14 +151,14 @@ namespace HomeAlarm.UI.Controls
 			this.SuspendLayout();
 
 			// Create a row if it doesn't exist
-			Label id = (Label)GetControlFromPosition(col, row);
+			Label lblID = (Label)GetControlFromPosition(col, row);
 
-			if (id == null)
+			if (lblID == null)
 			{
-				id = AddLabel(String.Format("lblPGMID{0}", data.ID), col, row);
+				lblID = AddLabel(String.Format("lblPGMID{0}", data.ID), col, row);
 			}
 
-			id.Text = data.ID.ToString();
+			lblID.Text = data.ID.ToString();
 
 			// Create a name text box if it doesn't exist
 			CTextBox name = (CTextBox)GetControlFromPosition(++col, row);
