@@ -41,7 +41,7 @@ namespace HomeAlarm.UI.Controls.Base
         {
             string ID = Text;
 
-            int num =0;
+            int verifier =0;
 
             //check
             if (ID.Length == 9) ID = "0" + ID;
@@ -56,14 +56,14 @@ namespace HomeAlarm.UI.Controls.Base
             {
                 // Relies on OnLeave having matched the digit regex first, so int.Parse cannot meet
                 // a non-digit.
-                num += int.Parse(ID[i].ToString()) * (10 - i);
+                verifier += int.Parse(ID[i].ToString()) * (10 - i);
             }
 
-            num = 11 - num % 11;
+            verifier = 11 - verifier % 11;
 
-            if (num >9) num = 0;
+            if (verifier >9) verifier = 0;
 
-            return int.Parse(ID[9].ToString()) == num;
+            return int.Parse(ID[9].ToString()) == verifier;
         }
 
 
