@@ -80,9 +80,9 @@ namespace HomeAlarm.UI.Controls.Base
             Text = HomeAlarm.Utils.Masks.MaskValue(Mask, strippedValue, masks);
             // Shifts the caret by the length change, e.g. caret 2, "12" becoming "12-" gives 3;
             // clamped at 0.
-            int ssValue = start + Text.Length - oldLength;
-            if (ssValue < 0) ssValue = 0;
-            SelectionStart = ssValue;
+            int newStart = start + Text.Length - oldLength;
+            if (newStart < 0) newStart = 0;
+            SelectionStart = newStart;
             base.OnTextChanged(e);
         }
     }
