@@ -513,7 +513,7 @@ namespace HomeAlarm.UI.Controls
             }
         } // RemoveElement
 
-        #region ZoneModelModel
+        #region Zone templates
         /// <summary>
         /// Asks for a name and, on OK, raises ZoneTemplateCreated with a new ZoneElement built from
         /// this zone under that name. The stored zone's Name is not assigned here.
