@@ -206,7 +206,7 @@ namespace HomeAlarm.UI.Controls
 
                     MessageBox.Show(Strings.KeyboardIDError);
                     // The row is redrawn from stored data, replacing the rejected text.
-                    UpdateScreen((Keyboard)this.dataManager.GetElementByIndex
+                    UpdateScreen(this.dataManager.GetElementByIndex
                         (FetchIDFromRow(GetRow(((Control)sender)))));
                     ((Control)sender).Focus();
                 }
