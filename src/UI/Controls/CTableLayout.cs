@@ -154,7 +154,7 @@ namespace HomeAlarm.UI.Controls
         }
 
         #endregion
-        #region AddLabel
+        #region AddComboBox
 
         internal ComboBox AddComboBox(string name, int column, int row)
         {
