@@ -105,7 +105,7 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
 
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(PartitionTemplateEditForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PartitionTemplateEditForm));
             this.lblName = new System.Windows.Forms.Label();
             this.tbName = new System.Windows.Forms.TextBox();
             this.ibPartitionSave = new HomeAlarm.UI.Controls.Base.ImageButton();
@@ -131,8 +131,8 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
             this.ibPartitionSave.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.ibPartitionSave.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.ibPartitionSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.ibPartitionSave.Image = ((System.Drawing.Image)(componentResourceManager.GetObject("ibPartitionSave.Image")));
-            this.ibPartitionSave.ImageDefault = ((System.Drawing.Image)(componentResourceManager.GetObject("ibPartitionSave.ImageDefault")));
+            this.ibPartitionSave.Image = ((System.Drawing.Image)(resources.GetObject("ibPartitionSave.Image")));
+            this.ibPartitionSave.ImageDefault = ((System.Drawing.Image)(resources.GetObject("ibPartitionSave.ImageDefault")));
             this.ibPartitionSave.ImageHover = global::HomeAlarm.Properties.Resources.bt_ok_hover;
             this.ibPartitionSave.ImagePress = global::HomeAlarm.Properties.Resources.bt_ok_press;
             this.ibPartitionSave.Location = new System.Drawing.Point(358, 465);

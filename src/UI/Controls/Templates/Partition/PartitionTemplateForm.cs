@@ -83,7 +83,7 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
 
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(PartitionTemplateForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PartitionTemplateForm));
             this.tlpLayout = new System.Windows.Forms.TableLayoutPanel();
             this.panelClientsHeader = new System.Windows.Forms.Panel();
             this.lblText = new System.Windows.Forms.Label();
@@ -144,8 +144,8 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
             this.ibPartitionModelAdd.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.ibPartitionModelAdd.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.ibPartitionModelAdd.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.ibPartitionModelAdd.Image = ((System.Drawing.Image)(componentResourceManager.GetObject("ibPartitionModelAdd.Image")));
-            this.ibPartitionModelAdd.ImageDefault = ((System.Drawing.Image)(componentResourceManager.GetObject("ibPartitionModelAdd.ImageDefault")));
+            this.ibPartitionModelAdd.Image = ((System.Drawing.Image)(resources.GetObject("ibPartitionModelAdd.Image")));
+            this.ibPartitionModelAdd.ImageDefault = ((System.Drawing.Image)(resources.GetObject("ibPartitionModelAdd.ImageDefault")));
             this.ibPartitionModelAdd.ImageHover = global::HomeAlarm.Properties.Resources.bt_ok_hover;
             this.ibPartitionModelAdd.ImagePress = global::HomeAlarm.Properties.Resources.bt_ok_press;
             this.ibPartitionModelAdd.Location = new System.Drawing.Point(912, 483);
