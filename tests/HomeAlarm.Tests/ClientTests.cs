@@ -44,15 +44,15 @@ namespace HomeAlarm.Tests
             var back = new Client(client.clientFilePath, false);
 
             Assert.Equal("Ana", back.Name);
-            Assert.Equal("1357", ((User)back.Users.GetElementByIndex(5)).Password.ToString());
-            Assert.Equal(3, ((Zone)back.Zones.GetElementByIndex(2)).Definition.Value);
-            Assert.True(((Zone)back.Zones.GetElementByIndex(22)).IsWireless);
-            Assert.Equal(2, ((PGM)back.PGMs.GetElementByIndex(1)).OutputType.Value);
-            Assert.Equal("123456789", ((Keyboard)back.Keyboards.GetElementByIndex(1)).KID.ToString());
+            Assert.Equal("1357", ((User)back.Users.GetElementByID(5)).Password.ToString());
+            Assert.Equal(3, ((Zone)back.Zones.GetElementByID(2)).Definition.Value);
+            Assert.True(((Zone)back.Zones.GetElementByID(22)).IsWireless);
+            Assert.Equal(2, ((PGM)back.PGMs.GetElementByID(1)).OutputType.Value);
+            Assert.Equal("123456789", ((Keyboard)back.Keyboards.GetElementByID(1)).KID.ToString());
             Assert.Equal(45, back.Partition1.ExitDelayTime.Value);
             Assert.Equal(60, back.Partition2.ExitDelayTime.Value);
             Assert.Equal(9, back.GeneralConfig.BellCutOffTime.Value);
-            Assert.Equal(0x999, ((Event)back.Events.GetElementByIndex(ev.ID)).ContactIDCode.Value);
+            Assert.Equal(0x999, ((Event)back.Events.GetElementByID(ev.ID)).ContactIDCode.Value);
         }
 
         [Fact]
@@ -69,7 +69,7 @@ namespace HomeAlarm.Tests
 
             var reopened = (Client)new Clients().Elements.Single();
 
-            Assert.Equal("246813", ((User)reopened.Users.GetElementByIndex(5)).Password.ToString());
+            Assert.Equal("246813", ((User)reopened.Users.GetElementByID(5)).Password.ToString());
         }
 
         [Fact]
@@ -103,7 +103,7 @@ namespace HomeAlarm.Tests
 
             TestSupport.Call(users, "HandleParameterChange", reply);
 
-            Assert.NotNull(users.GetElementByIndex(7));
+            Assert.NotNull(users.GetElementByID(7));
 
             // A six-digit code downloaded into a four-digit client keeps its last two digits
             // when the client's new length reaches the users.
@@ -112,7 +112,7 @@ namespace HomeAlarm.Tests
             reply.ParameterValue = new List<byte> { 0x13, 0x57, 0x90 };
             TestSupport.Call(users, "HandleParameterChange", reply);
             users.SetPasswordLength(6);
-            Assert.Equal("135790", ((User)users.GetElementByIndex(8)).Password.ToString());
+            Assert.Equal("135790", ((User)users.GetElementByID(8)).Password.ToString());
         }
 
         [Fact]
@@ -132,7 +132,7 @@ namespace HomeAlarm.Tests
             ((OpenFileDialog)TestSupport.Field(form, "openFileDialog")).FileName = file;
             TestSupport.Call(form, "openFileDialog_FileOk", null, new CancelEventArgs());
 
-            var imported = (Client)((ClientTable)TestSupport.Field(form, "clientTable")).Manager.GetElementByIndex(2);
+            var imported = (Client)((ClientTable)TestSupport.Field(form, "clientTable")).Manager.GetElementByID(2);
             Assert.Equal("Ana", imported.Name);
             Assert.Equal(45, imported.Partition1.ExitDelayTime.Value);
             Assert.Equal(2, new Clients().Elements.Count);

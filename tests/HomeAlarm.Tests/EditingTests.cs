@@ -96,7 +96,7 @@ namespace HomeAlarm.Tests
             // as a change of the row.
             ((MultipleCheckboxTable)Cell(users, 4, id)).SetCheckbox(true, 8);
 
-            var user = (User)client.Users.GetElementByIndex(id);
+            var user = (User)client.Users.GetElementByID(id);
             Assert.Equal("2580", user.Password.ToString());
             Assert.Equal(2, user.Partition.Value);
             Assert.Equal(8, user.Rights.Value);
@@ -114,7 +114,7 @@ namespace HomeAlarm.Tests
                 code.Text += digit;
 
             Assert.Empty(AnswerMessageBoxes(() => users.OnDataChanged(code, EventArgs.Empty)));
-            Assert.Equal("2468", ((User)client.Users.GetElementByIndex(id)).Password.ToString());
+            Assert.Equal("2468", ((User)client.Users.GetElementByID(id)).Password.ToString());
             form.Close();
         }
 
@@ -159,12 +159,12 @@ namespace HomeAlarm.Tests
             Control kid = Cell(keypads, 2, id);
             kid.Text = "123456789";
             keypads.OnDataChanged(kid, EventArgs.Empty);
-            var keypad = (Keyboard)client.Keyboards.GetElementByIndex(id);
+            var keypad = (Keyboard)client.Keyboards.GetElementByID(id);
             Assert.Equal("Sala", keypad.Name.ToString());
             Assert.Equal("123456789", keypad.KID.ToString());
 
             AnswerMessageBoxes(() => Call(keypads, "RemoveElement", Cell(keypads, 3, id), EventArgs.Empty), DialogResult.Yes);
-            Assert.True(client.Keyboards.GetElementByIndex(id).MarkedToRemove.Value);
+            Assert.True(client.Keyboards.GetElementByID(id).MarkedToRemove.Value);
             Assert.Null(Cell(keypads, 0, id));
             form.Close();
         }

@@ -144,8 +144,8 @@ namespace HomeAlarm.Tests
             code.Text = "777";
             events.OnDataChanged(code, EventArgs.Empty);
 
-            Assert.Equal(777, ((Event)second.Events.GetElementByIndex(ev.ID)).ContactIDCode.Value);
-            Assert.NotEqual(777, ((Event)first.Events.GetElementByIndex(ev.ID)).ContactIDCode.Value);
+            Assert.Equal(777, ((Event)second.Events.GetElementByID(ev.ID)).ContactIDCode.Value);
+            Assert.NotEqual(777, ((Event)first.Events.GetElementByID(ev.ID)).ContactIDCode.Value);
             form.Close();
         }
     }

@@ -97,7 +97,7 @@ namespace HomeAlarm.Tests
             client.Keyboards.AddElement(new Keyboard(1) { KID = { Value = 0x123456 } });
             client.Partition2.EntryDelayTime1.Value = 45;
             client.GeneralConfig.BellCutOffTime.Value = 7;
-            ((Event)client.Events.GetElementByIndex(6)).ContactIDCode.Value = 131;
+            ((Event)client.Events.GetElementByID(6)).ContactIDCode.Value = 131;
             return client;
         }
 

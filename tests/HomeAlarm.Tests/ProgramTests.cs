@@ -60,7 +60,7 @@ namespace HomeAlarm.Tests
             MainForm form = ShowMainForm();
 
             var clients = ((ClientTable)Field(form, "clientTable")).Manager;
-            Assert.Equal("Velho", ((Client)clients.GetElementByIndex(4)).Name);
+            Assert.Equal("Velho", ((Client)clients.GetElementByID(4)).Name);
             Assert.True(File.Exists(root + "old/4.zallelor.bak"));
             form.Close();
         }

@@ -31,7 +31,7 @@ namespace HomeAlarm.Data.AccessControl
 
         public bool UpdateUser(SoftwareUser user)
         {
-            var el = (SoftwareUser) GetElementByIndex(user.ID);
+            var el = (SoftwareUser) GetElementByID(user.ID);
             if (el == null)        
                 return AddUser(user);
 

@@ -72,7 +72,7 @@ namespace HomeAlarm.Data.Elements
         {
             get
             {
-                Partition p1 = (Partition)this.partitions.GetElementByIndex(1);
+                Partition p1 = (Partition)this.partitions.GetElementByID(1);
 
                 if (p1 == null)
                 {
@@ -87,7 +87,7 @@ namespace HomeAlarm.Data.Elements
         {
             get
             {
-                Partition p2 = (Partition)this.partitions.GetElementByIndex(2);
+                Partition p2 = (Partition)this.partitions.GetElementByID(2);
 
                 if (p2 == null)
                 {

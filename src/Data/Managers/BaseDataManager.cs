@@ -42,7 +42,7 @@ namespace HomeAlarm.Data.Managers
             return nextID;
         }
 
-        public BaseElement GetElementByIndex(ushort ID)
+        public BaseElement GetElementByID(ushort ID)
         {
             int index = Elements.FindIndex(el => el.ID == ID);
 
@@ -53,7 +53,7 @@ namespace HomeAlarm.Data.Managers
 
         public virtual void AddElement(BaseElement element)
         {
-            if (GetElementByIndex(element.ID) != null)
+            if (GetElementByID(element.ID) != null)
             {
                 UpdateElement(element);
             }
@@ -72,7 +72,7 @@ namespace HomeAlarm.Data.Managers
 
         public void RemoveElement(ushort ID)
         {
-            BaseElement element = GetElementByIndex(ID);
+            BaseElement element = GetElementByID(ID);
 
             if (element != null)
             {

@@ -195,7 +195,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         internal void HandleParameterChange(ParameterReadResponseMessage msg)
         {
-            Event ev = (Event)GetElementByIndex(msg.Register);
+            Event ev = (Event)GetElementByID(msg.Register);
 			if (ev != null)
 			{
 				ev.HandleParameterChange(msg);

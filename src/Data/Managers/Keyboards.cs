@@ -173,7 +173,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         internal void HandleParameterChange(ParameterReadResponseMessage msg)
         {
-            Keyboard kb = (Keyboard)GetElementByIndex(msg.Register);
+            Keyboard kb = (Keyboard)GetElementByID(msg.Register);
 
             if (kb != null)
             {
@@ -229,7 +229,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         internal void MarkForRemoval(ushort id)
         {
-            Keyboard k = (Keyboard)GetElementByIndex(id);
+            Keyboard k = (Keyboard)GetElementByID(id);
 
             k.Visible.Value = false;
             k.MarkedToRemove.Value = true;

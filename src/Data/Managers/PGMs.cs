@@ -152,7 +152,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         internal void HandleParameterChange(ParameterReadResponseMessage msg)
         {
-            PGM pgm = (PGM)GetElementByIndex(msg.Register);
+            PGM pgm = (PGM)GetElementByID(msg.Register);
 
             if (pgm != null)
             {
@@ -183,7 +183,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         internal void MarkForRemoval(ushort id)
         {
-            PGM pgm = (PGM)GetElementByIndex(id);
+            PGM pgm = (PGM)GetElementByID(id);
 
             pgm.Visible.Value = false;
             pgm.MarkedToRemove.Value = true;

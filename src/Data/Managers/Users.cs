@@ -225,7 +225,7 @@ namespace HomeAlarm.Data.Managers
 
         internal void HandleParameterChange(ParameterReadResponseMessage msg)
         {
-            User user = (User)GetElementByIndex(msg.Register);
+            User user = (User)GetElementByID(msg.Register);
 
             if (user != null)
             {
@@ -280,7 +280,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         internal void MarkForRemoval(ushort id)
         {
-            User u = (User)GetElementByIndex(id);
+            User u = (User)GetElementByID(id);
 
             u.Visible.Value = false;
             u.MarkedToRemove.Value = true;

@@ -286,7 +286,7 @@ namespace HomeAlarm.Data.Managers
 
         internal void HandleParameterChange(ParameterReadResponseMessage msg)
         {
-            Zone z = (Zone)GetElementByIndex(msg.Register);
+            Zone z = (Zone)GetElementByID(msg.Register);
 
             if (z != null)
             {
@@ -318,7 +318,7 @@ namespace HomeAlarm.Data.Managers
         /// </summary>
         internal Zone MarkForRemoval(ushort id)
         {
-            Zone z = (Zone)GetElementByIndex(id);
+            Zone z = (Zone)GetElementByID(id);
 
 
             // Must run before SetDefaults. It reads HasDoubleSensorType while the zone still has
@@ -365,7 +365,7 @@ namespace HomeAlarm.Data.Managers
                     // replaced, and it takes this zone's sensor type.
                     if (zone.HasDoubleSensorType)
                     {
-                        Zone vz = (Zone)GetElementByIndex(id);
+                        Zone vz = (Zone)GetElementByID(id);
 
                         if (vz == null || vz.MarkedToRemove.Value)
                         {
@@ -381,7 +381,7 @@ namespace HomeAlarm.Data.Managers
                     {
                         // Without a double sensor type, any partner is marked, hidden and given a
                         // cleared definition. It is returned, or null if absent.
-                        Zone vz = (Zone)GetElementByIndex(id);
+                        Zone vz = (Zone)GetElementByID(id);
                         if (vz != null)
                         {
                             vz.MarkedToRemove.Value = true;

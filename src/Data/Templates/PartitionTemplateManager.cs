@@ -138,7 +138,7 @@ namespace HomeAlarm.Data.Templates
         /// </summary>
         public bool UpdatePartition(Partition part)
         {
-            Partition existing = (Partition)GetElementByIndex(part.ID);
+            Partition existing = (Partition)GetElementByID(part.ID);
             Partition sameName = (Partition)Elements.Find(el => el.ID != part.ID && (el as Partition).TemplateName.Value == part.TemplateName.Value);
 
             if(existing ==null)

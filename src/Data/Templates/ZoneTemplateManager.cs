@@ -148,7 +148,7 @@ namespace HomeAlarm.Data.Templates
         {
             // A zone whose ID is not found is treated as new and goes through AddZone, which can
             // rename it and assign a different ID.
-            Zone templateZone = (Zone)GetElementByIndex(zone.ID);
+            Zone templateZone = (Zone)GetElementByID(zone.ID);
 
             if (templateZone == null)
             {

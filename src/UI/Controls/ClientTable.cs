@@ -258,7 +258,7 @@ namespace HomeAlarm.UI.Controls
         {
             if (this.openClient != null)
                 if (sender is Control)
-                    openClient.Invoke((HomeAlarm.Data.Elements.Client)dataManager.GetElementByIndex(FetchIDFromRow(GetRow((Control)sender))));
+                    openClient.Invoke((HomeAlarm.Data.Elements.Client)dataManager.GetElementByID(FetchIDFromRow(GetRow((Control)sender))));
         }
         #endregion
     }

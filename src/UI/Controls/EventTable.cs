@@ -65,7 +65,7 @@ namespace HomeAlarm.UI.Controls
         {
             ushort id = FetchIDFromRow(row);
 
-            Event element = (Event)dataManager.GetElementByIndex(id);
+            Event element = (Event)dataManager.GetElementByID(id);
 
             if (GetControlFromPosition(2, row) == null || id==0)
                 return null;
@@ -158,7 +158,7 @@ namespace HomeAlarm.UI.Controls
         {
             if (sender is CheckBox)
             {
-                Event eventData = (Event)dataManager.GetElementByIndex(FetchIDFromRow(GetRow((CheckBox)sender)));
+                Event eventData = (Event)dataManager.GetElementByID(FetchIDFromRow(GetRow((CheckBox)sender)));
                 
                 if (eventData != null)
                 {

@@ -206,7 +206,7 @@ namespace HomeAlarm.UI.Controls
 
                     MessageBox.Show(Strings.KeyboardIDError);
                     // The row is redrawn from stored data, replacing the rejected text.
-                    UpdateScreen(this.dataManager.GetElementByIndex
+                    UpdateScreen(this.dataManager.GetElementByID
                         (FetchIDFromRow(GetRow(((Control)sender)))));
                     ((Control)sender).Focus();
                 }

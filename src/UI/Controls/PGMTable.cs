@@ -88,7 +88,7 @@ namespace HomeAlarm.UI.Controls
 		internal PGM GetPGMData(int row)
 		{
 			ushort id = FetchIDFromRow(row);
-			PGM data = (PGM)dataManager.GetElementByIndex(id);
+			PGM data = (PGM)dataManager.GetElementByID(id);
 
 			// Null is returned for the header row, for a row missing any of its input controls, or
 			// when no element matches the row's ID.
@@ -252,7 +252,7 @@ namespace HomeAlarm.UI.Controls
 			{
 				int row = GetRow((Control)sender);
 				string PGMType = ((ComboBox)sender).Text;
-				PGM element = (PGM)dataManager.GetElementByIndex(FetchIDFromRow(row));
+				PGM element = (PGM)dataManager.GetElementByID(FetchIDFromRow(row));
 
 				Control zone = GetControlFromPosition(3, row);
 				Control startTime = GetControlFromPosition(4, row);

@@ -107,7 +107,7 @@ namespace HomeAlarm.UI.Controls
         internal User GetUserData(int row)
         { // GetUserData
             ushort id = this.FetchIDFromRow(row);
-            User el = (User)this.dataManager.GetElementByIndex(id);
+            User el = (User)this.dataManager.GetElementByID(id);
             if (el == null)
                 new User(id, ((Users)this.dataManager).PasswordLength);
             

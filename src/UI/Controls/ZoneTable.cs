@@ -115,7 +115,7 @@ namespace HomeAlarm.UI.Controls
 
         private ZoneElement FindZoneFromRow(int row)
         { // FindZoneFromRow
-            return (ZoneElement) this.dataManager.GetElementByIndex(this.FetchIDFromRow(row));
+            return (ZoneElement) this.dataManager.GetElementByID(this.FetchIDFromRow(row));
         } // FindZoneFromRow
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace HomeAlarm.UI.Controls
         internal ZoneElement GetZoneData(int row)
         { // GetZoneData
             ushort id = this.FetchIDFromRow(row);
-            ZoneElement el = (ZoneElement)this.dataManager.GetElementByIndex(id);
+            ZoneElement el = (ZoneElement)this.dataManager.GetElementByID(id);
 
             // Check for null pointers
             if (this.GetControlFromPosition(1, row) == null ||
@@ -343,7 +343,7 @@ namespace HomeAlarm.UI.Controls
             {
                 int row = GetRow((Control)sender);
 
-                ZoneElement el = (ZoneElement)this.dataManager.GetElementByIndex(this.FetchIDFromRow(row));
+                ZoneElement el = (ZoneElement)this.dataManager.GetElementByID(this.FetchIDFromRow(row));
 
                 Control chkbox = GetControlFromPosition(4, row);
                 if (chkbox != null)
@@ -417,7 +417,7 @@ namespace HomeAlarm.UI.Controls
 
                 int row = GetRow((Control)sender);
 
-                ZoneElement el = (ZoneElement)this.dataManager.GetElementByIndex(this.FetchIDFromRow(row));
+                ZoneElement el = (ZoneElement)this.dataManager.GetElementByID(this.FetchIDFromRow(row));
 
                 Control chkbox = GetControlFromPosition(4, row);
                 if (chkbox != null)
@@ -525,7 +525,7 @@ namespace HomeAlarm.UI.Controls
             ZoneTemplateNameDialog dialog = new ZoneTemplateNameDialog();
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                ZoneElement zone = (ZoneElement)this.dataManager.GetElementByIndex(id);
+                ZoneElement zone = (ZoneElement)this.dataManager.GetElementByID(id);
                 // Nothing happens if the row's ID no longer maps to an element.
                 if (zone != null)
                 {

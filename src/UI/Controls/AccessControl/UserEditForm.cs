@@ -67,7 +67,7 @@ namespace HomeAlarm.UI.Controls.AccessControl
 		/// </summary>
 		public void LoadUser(ushort id)
 		{
-			SoftwareUser stored = (SoftwareUser)this.mgr.GetElementByIndex(id);
+			SoftwareUser stored = (SoftwareUser)this.mgr.GetElementByID(id);
 			this.user = (stored != null) ? new SoftwareUser(stored) : new SoftwareUser();
 			this.user.ID = id;
 

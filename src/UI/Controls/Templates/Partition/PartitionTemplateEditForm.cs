@@ -42,7 +42,7 @@ namespace HomeAlarm.UI.Controls.Templates.Partition
 
 		public void LoadPartition(ushort id)
 		{
-			this.LoadPartition((Data.Elements.Partition)this.mgr.GetElementByIndex(id));
+			this.LoadPartition((Data.Elements.Partition)this.mgr.GetElementByID(id));
 		}
 
 		/// <summary>

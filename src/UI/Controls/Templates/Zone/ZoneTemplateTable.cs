@@ -86,7 +86,7 @@ namespace HomeAlarm.UI.Controls.Templates.Zone
         internal Zone GetZoneData(int row)
         {
             ushort id = FetchIDFromRow(row);
-            Zone zone = (Zone)dataManager.GetElementByIndex(id);
+            Zone zone = (Zone)dataManager.GetElementByID(id);
 
             // Columns 1 to 5 must all exist and the ID must be nonzero with a known zone;
             // otherwise null is returned and no values are read.
