@@ -17,7 +17,7 @@ namespace HomeAlarm.Data.Templates
     {
         private const string passPhrase = "PASS_PHRASE_PLACEHOLDER";
         private const string saltValue = "SALT_VALUE_PLACEHOLDER";
-        private const int hashAlgorithm = 2;
+        private const int passwordIterations = 2;
         private const string initVector = "IV_PLACEHOLDER16";
         private const int keySize = 128;
 
@@ -38,7 +38,7 @@ namespace HomeAlarm.Data.Templates
             }
             else
             {
-                string data = RijndaelSimple.Decrypt(File.ReadAllText(file), passPhrase, saltValue, hashAlgorithm, initVector, keySize);
+                string data = RijndaelSimple.Decrypt(File.ReadAllText(file), passPhrase, saltValue, passwordIterations, initVector, keySize);
                 StringReader r = new StringReader(data);
 
                 XmlReader xmlReader = XmlReader.Create(r);
@@ -100,7 +100,7 @@ namespace HomeAlarm.Data.Templates
             }
 
              // AppendAllText creates the file, because the old one was deleted above.
-             File.AppendAllText(file, RijndaelSimple.Encrypt(strBuilder.ToString(), passPhrase, saltValue, hashAlgorithm, initVector, keySize));
+             File.AppendAllText(file, RijndaelSimple.Encrypt(strBuilder.ToString(), passPhrase, saltValue, passwordIterations, initVector, keySize));
 
              if (File.Exists(backFile)) File.Delete(backFile);
 
