@@ -42,7 +42,7 @@ namespace HomeAlarm.Data.Elements
         /// </summary>
         public Event()
         {
-            this.ID = 0xFFFF;
+            this.ID = ushort.MaxValue;
 
             this.Members.Add(ParamIndex.ContactIDCode.ToString(), new UInt16Field(0, "^[0-9]*$", (byte)ParamIndex.ContactIDCode));
 

@@ -39,7 +39,7 @@ namespace HomeAlarm.Data.Elements
         /// </summary>
         public Keyboard()
         {
-            this.ID = 0xFFFF;
+            this.ID = ushort.MaxValue;
 
             this.Name = new ASCIIField("", "^.*$", 0);
 

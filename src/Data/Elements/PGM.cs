@@ -104,7 +104,7 @@ namespace HomeAlarm.Data.Elements
         // This constructor is needed for XML loader.
         public PGM()
         {
-            ID = 65535;
+            ID = ushort.MaxValue;
             Name = new ASCIIField("", "^.*$", 0);
             
             this.Members.Add(ParamIndex.OutputType.ToString(), new PGMOutputType());

@@ -183,9 +183,9 @@ namespace HomeAlarm.Data.Elements
 
         public Partition()
         {
-            // 65535 marks a partition that has no real ID yet. Load or the id constructor replaces
-            // it.
-            ID = 65535;
+            // ushort.MaxValue marks a partition that has no real ID yet. Load or the id constructor
+            // replaces it.
+            ID = ushort.MaxValue;
 
             // The order of adding sets the order of Members.Values, and with it the order of XML
             // elements and of the read and write messages.
