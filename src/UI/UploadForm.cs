@@ -87,7 +87,7 @@ namespace HomeAlarm.UI
         {
             // The HM220RF branch assigns the same ID and serial again, so both are the same in
             // every case.
-            ushort moduleID = (ushort) ProductIdentificationNumber.HM220RF;
+            ushort moduleID = (ushort)ProductIdentificationNumber.HM220RF;
             uint moduleSerial = 0x3b0;
             if (this.pin == ProductIdentificationNumber.HM220RF)
             {

@@ -520,7 +520,7 @@ namespace HomeAlarm.UI.Controls.Client
 
         /// <summary>
         /// This runs for both radio buttons. The label check makes it act once per switch, and the
-        /// number is cleared because CPF and CNPJ markers differ.
+        /// number is cleared because CPF and CNPJ masks differ.
         /// </summary>
         private void rb_CheckedChanged(object sender, EventArgs e)
         {
