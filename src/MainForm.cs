@@ -75,10 +75,10 @@ namespace HomeAlarm
             tsmiExportBuffer.Text = Properties.Strings.TSMIExportBuffer;
 
             var assembly = Assembly.GetExecutingAssembly();
-            var vName = assembly.GetName().Version;
+            var assemblyVersion = assembly.GetName().Version;
 
             // Format {MAJOR}.{MINOR}.{BUILD} without trailing zeros
-            string version = string.Format("v{0:00}.{1:00}.{2:00}", vName.Major, vName.Minor, vName.Build);
+            string version = string.Format("v{0:00}.{1:00}.{2:00}", assemblyVersion.Major, assemblyVersion.Minor, assemblyVersion.Build);
             // Strips every trailing ".00" group, so only trailing zero parts vanish: 1.2.0 gives
             // "v01.02", 1.0.0 gives "v01", and 1.0.3 keeps "v01.00.03".
             version = Regex.Replace(version, @"(\.00)+$", "");

@@ -27,8 +27,8 @@ namespace HomeAlarm.UI.Help
             this.pbLogo.Image = Resources.logo;
 
             // The version is formatted as in MainForm_Load.
-            var vName = Assembly.GetExecutingAssembly().GetName().Version;
-            string version = string.Format("v{0:00}.{1:00}.{2:00}", vName.Major, vName.Minor, vName.Build);
+            var assemblyVersion = Assembly.GetExecutingAssembly().GetName().Version;
+            string version = string.Format("v{0:00}.{1:00}.{2:00}", assemblyVersion.Major, assemblyVersion.Minor, assemblyVersion.Build);
             version = Regex.Replace(version, @"(\.00)+$", "");
 
             this.lblTitle.Text = Application.ProductName;
