@@ -10,10 +10,10 @@ namespace HomeAlarm.Utils
         /// Strips every marker string from value, e.g. "12.345-6" with markers "." and "-" gives
         /// "123456".
         /// </summary>
-        public static string ExtractMarkers(string value, string[] masks)
+        public static string ExtractMarkers(string value, string[] markers)
         {
             string stripped = value;
-            foreach (string marker in masks)
+            foreach (string marker in markers)
             {
                 stripped = stripped.Replace(marker, "");
             }
@@ -21,17 +21,17 @@ namespace HomeAlarm.Utils
         }
 
         /// <summary>
-        /// Walks mask and value together: a mask character listed in masks is copied as is, any
+        /// Walks mask and value together: a mask character listed in markers is copied as is, any
         /// other mask position takes the next value character. Stops when either runs out.
         /// </summary>
-        public static string MaskValue(string mask, string value, string[] masks)
+        public static string MaskValue(string mask, string value, string[] markers)
         {
             StringBuilder builder = new StringBuilder();
             int maskIndex = 0;
             int valueIndex = 0;
             while ((maskIndex < mask.Length) && (valueIndex < value.Length))
             {
-                if (masks.Contains<string>(mask[maskIndex].ToString()))
+                if (markers.Contains<string>(mask[maskIndex].ToString()))
                 {
                     builder.Append(mask[maskIndex]);
                     maskIndex++;

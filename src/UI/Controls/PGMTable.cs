@@ -49,7 +49,7 @@ namespace HomeAlarm.UI.Controls
 			this.MaxZone = maxZone;
 		}
 
-		static string[] masks = new string[] { ":" };
+		static string[] markers = new string[] { ":" };
 
 		internal override void LoadElements(BaseDataManager manager)
 		{
@@ -327,11 +327,11 @@ namespace HomeAlarm.UI.Controls
 		{
 			if (sender is CTextBox)
 			{
-				string value = Masks.ExtractMarkers(((CTextBox)sender).Text, masks);
+				string value = Masks.ExtractMarkers(((CTextBox)sender).Text, markers);
 				int start = ((CTextBox)sender).SelectionStart;
 				int len = ((CTextBox)sender).Text.Length;
 
-				((CTextBox)sender).Text = Masks.MaskValue("xx:xx", value, masks);
+				((CTextBox)sender).Text = Masks.MaskValue("xx:xx", value, markers);
 				((CTextBox)sender).SelectionStart = start + (((CTextBox)sender).Text.Length - len);
 			}
 		}

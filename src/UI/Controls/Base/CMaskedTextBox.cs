@@ -19,7 +19,7 @@ namespace HomeAlarm.UI.Controls.Base
             set
             {
                 mask = value;
-                Masks = new List<string>();
+                markers = new List<string>();
 
                 // Every character other than 'x' is a fixed marker; "xx-xx" yields markers ["-"],
                 // and duplicates are kept.
@@ -28,14 +28,14 @@ namespace HomeAlarm.UI.Controls.Base
                     string s = c.ToString();
                     if (s != "x" && s != "")
                     {
-                        Masks.Add(s);
+                        markers.Add(s);
                     }
                 }
             }
         }
 
         private string mask;
-        private List<string> Masks;
+        private List<string> markers;
 
 
         public CMaskedTextBox(string mask, bool numeric)
@@ -69,15 +69,15 @@ namespace HomeAlarm.UI.Controls.Base
         protected override void OnTextChanged(EventArgs e)
         {
             //calculates mask and reset text
-            string[] masks = Masks.ToArray();
-            string strippedValue = HomeAlarm.Utils.Masks.ExtractMarkers(Text, masks);
+            string[] markerArray = markers.ToArray();
+            string strippedValue = HomeAlarm.Utils.Masks.ExtractMarkers(Text, markerArray);
             // Caret position and length are read before Text is replaced, because the reassignment
             // moves the caret.
             int start = SelectionStart;
             int oldLength = Text.Length;
             // Setting Text raises OnTextChanged again; the second pass reads text that is already
             // masked.
-            Text = HomeAlarm.Utils.Masks.MaskValue(Mask, strippedValue, masks);
+            Text = HomeAlarm.Utils.Masks.MaskValue(Mask, strippedValue, markerArray);
             // Shifts the caret by the length change, e.g. caret 2, "12" becoming "12-" gives 3;
             // clamped at 0.
             int newStart = start + Text.Length - oldLength;
